@@ -1,0 +1,44 @@
+/*
+ * Serves as the article export view whose fetch and transfer events the controller subscribes to
+ * in interactive mode. The model-taking constructor binds the data grid to the model's Vorgang
+ * under the instance name "Artikel" and does not call InitializeComponent. The parameterless
+ * constructor only runs the designer set-up, which creates the fetch and transfer buttons.
+ */
+using System.Resources;
+using System.Windows.Forms;
+
+using GalmeVio.Common.Controls.Dataview;
+using GalmeVio.Common.Controls.Forms.Dataview;
+using GalmeVio.Common.Controls.Forms.NcDx;
+using GalmeVio.Common.Controls.Forms.NcDx.Xpf;
+using GalmeVio.Common.CustomControls.DataGrid.NcDx.NcDx;
+using GalmeVio.Common.CustomControls.DataGrid.NcDx.Xpf;
+using GalmeVio.Common.Enumerations.Rechteverwaltung;
+using GalmeVio.Common.TOs;
+using GalmeVio.Filter.Common.Filterkriterien;
+using GalmeVio.Filter.Export;
+using GalmeVio.Framework.Filter.Freifelder;
+using GalmeVio.Framework.General;
+using GalmeVio.Framework.General.ThreadPool;
+
+namespace GalmeVio.Filter.Artikel.Export
+{
+    public partial class NcExportFilterArtikelView : NcExportBaseFilterArtikelView
+    {
+        #region Konstruktor
+        public NcExportFilterArtikelView(NcExportFilterArtikelModel pModel)
+            : base(pModel)
+        {
+            // The grid receives the Vorgang from the model passed in, so the model must already
+            // carry it when the view is built.
+            this.dgvDaten.Vorgang = pModel.Vorgang;
+            this.dgvDaten.VorgangInstanz = "Artikel";
+        }
+
+        public NcExportFilterArtikelView()
+        {
+            InitializeComponent();
+        }
+        #endregion // Konstruktor
+    }
+}

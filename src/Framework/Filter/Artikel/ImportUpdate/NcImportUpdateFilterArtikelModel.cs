@@ -1,0 +1,36 @@
+/*
+ * Defines the model for updating articles in the target system. A subclass decides whether an
+ * article already exists and writes the changes for a list of articles, giving back a list. The
+ * plausibility check is optional.
+ */
+using System;
+using System.Collections.Generic;
+using GalmeVio.Common;
+using GalmeVio.Common.Context;
+using GalmeVio.Common.Helper;
+using GalmeVio.Common.Meldungen;
+using GalmeVio.Common.TOs;
+using GalmeVio.Filter;
+using GalmeVio.Framework.Filter.Import;
+using GalmeVio.Framework.Filter.TKMaske.Gui;
+using GalmeVio.Framework.General.Vorgaenge;
+using GalmeVio.Framework.Interfaces;
+using GalmeVio.Interface;
+using GalmeVio.Interface.Data.Orm;
+using GalmeVio.Resource;
+using GalmeVio.Framework.Filter.TKMaske;
+
+namespace GalmeVio.Framework.Filter.Artikel.ImportUpdate
+{
+  public abstract class NcImportUpdateFilterArtikelModel : NcImportFilterModel
+  {
+    public NcImportUpdateFilterArtikelModel(NiVorgang pVorgang, NiFilterItem pImportFilter, NiFilterItem pExportFilter) : base(pVorgang, pImportFilter, pExportFilter) { }
+
+    public abstract Boolean ArtikelVorhanden(NiToArtikel pToArtikel);
+    /// <summary>
+    /// The default does nothing, so the list goes on unchecked unless a subclass overrides this.
+    /// </summary>
+    public virtual void Plausibilitaetspruefung(List<NiToArtikel> pArtikelTos) { }
+    public abstract List<NiToArtikel> ArtikelUpdaten(List<NiToArtikel> pArtikelTos);
+  }
+}

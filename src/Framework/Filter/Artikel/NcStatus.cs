@@ -1,0 +1,39 @@
+/*
+ * Holds an article status's name and Bezeichnung as plain settable properties. ToString returns
+ * the Bezeichnung, so anything that displays the status through ToString shows that text, or null
+ * when it is unset.
+ */
+using GalmeVio.Filter.Artikel;
+using GalmeVio.Framework.General;
+
+namespace GalmeVio.Framework.Filter.Artikel
+{
+    public class NcStatus : NiStatus 
+    {
+        #region NiStatus Members
+
+        public string Name
+        {
+            get;
+            set;
+        }
+
+        public string Bezeichnung
+        {
+            get;
+            set;
+        }
+
+		/// <summary>
+		/// Gibt eine Zeichenfolge zurück, die die aktuelle Bezeichnung darstellt.
+		/// </summary>
+		/// <returns>
+		/// Eine Zeichenfolge, die die aktuelle Bezeichnung darstellt
+		/// </returns>
+		public override string ToString()
+		{
+			return Bezeichnung;
+		}
+		#endregion
+    }
+}

@@ -1,0 +1,30 @@
+/*
+ * Transfer-control flags for a price group, one NeToMemberStatus each for Name, Bezeichnung and
+ * Beschreibung. New returns a new instance of this concrete type.
+ */
+using GalmeVio.Common.Enumerations;
+using GalmeVio.Common.TKs;
+
+namespace GalmeVio.Framework.Filter.TKs
+{
+    public class NcTkPreisGruppe : NcTk, NiTkPreisGruppe
+    {
+        #region M E M B E R
+
+        public NeToMemberStatus Name { get; set; }
+
+        public NeToMemberStatus Bezeichnung { get; set; }
+
+        public NeToMemberStatus Beschreibung { get; set; }
+
+        #endregion M E M B E R
+
+        public NcTkPreisGruppe()
+        { }
+
+        public override NiTk New()
+        {
+            return new NcTkPreisGruppe();
+        }
+    }
+}
