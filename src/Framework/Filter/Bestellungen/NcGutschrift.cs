@@ -3,9 +3,6 @@
  */
 using System;
 using System.Drawing.Design;
-using GalmeVio.Common.Allgemein.Assemblies;
-using GalmeVio.Common.Allgemein.Strings;
-using GalmeVio.Common.Allgemein.Xml;
 using GalmeVio.Filter;
 using GalmeVio.Filter.Bestellungen;
 using GalmeVio.Framework.General;

@@ -3,11 +3,8 @@
  * the label is empty.
  */
 using System;
-using GalmeVio.Common.Allgemein.Assemblies;
 using GalmeVio.Framework.General;
 using System.Drawing.Design;
-using GalmeVio.Common.Allgemein.Xml;
-using GalmeVio.Common.Allgemein.Strings;
 using GalmeVio.Framework.Uebersetzungen;
 using GalmeVio.Filter;
 using GalmeVio.Filter.Bestellungen;

@@ -5,14 +5,9 @@
  */
 using System;
 using System.Drawing.Design;
-using GalmeVio.Common.Allgemein;
-using GalmeVio.Common.Allgemein.Assemblies;
-using GalmeVio.Common.Allgemein.Strings;
-using GalmeVio.Common.Allgemein.Xml;
 using GalmeVio.Filter;
 using GalmeVio.Filter.Bestellungen;
 using GalmeVio.Framework.General;
-using GalmeVio.Framework.GUI.Dialogformulare;
 using GalmeVio.Framework.Uebersetzungen;
 
 namespace GalmeVio.Framework.Filter.Bestellungen

@@ -2,7 +2,6 @@
  * Holds a customer group's name, label and description as plain settable text. ToString returns
  * the label, so list controls that call ToString display Bezeichnung rather than Name.
  */
-using GalmeVio.Common.Exceptions;
 using GalmeVio.Filter.Kunden;
 
 namespace GalmeVio.Framework.Filter.Kunden

@@ -8,11 +8,8 @@ using System;
 using System.Reflection;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.TKs;
-using GalmeVio.Framework.Exceptions;
 using GalmeVio.Framework.Filter.Plausibilitaet;
 using GalmeVio.Framework.General.Helper;
-using GalmeVio.Framework.Filter.Filter;
-using GalmeVio.Framework.General.Tk;
 
 
 namespace GalmeVio.Framework.Filter.TKs

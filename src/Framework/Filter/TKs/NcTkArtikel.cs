@@ -14,7 +14,6 @@ using System.Xml.Serialization;
 
 using GalmeVio.Common;
 using GalmeVio.Common.Enumerations;
-using GalmeVio.Common.Klassen;
 using GalmeVio.Common.TKs;
 using GalmeVio.Framework.Filter.TOs;
 using GalmeVio.Framework.General.Attribute;

@@ -12,7 +12,6 @@ using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.TKs;
 using GalmeVio.Framework.Filter.TOs;
 using GalmeVio.Framework.General.Attribute;
-using GalmeVio.Framework.Connector;
 using GalmeVio.Common.TOs;
 
 namespace GalmeVio.Framework.Filter.TKs

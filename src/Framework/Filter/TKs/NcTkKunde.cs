@@ -11,7 +11,6 @@ using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.TKs;
 using GalmeVio.Framework.Filter.TOs;
 using GalmeVio.Framework.General.Attribute;
-using GalmeVio.Framework.Connector;
 using GalmeVio.Common;
 
 namespace GalmeVio.Framework.Filter.TKs

@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.TKs;
 using GalmeVio.Framework.General.Attribute;
-using GalmeVio.Framework.Connector;
 
 namespace GalmeVio.Framework.Filter.TKs
 	{

@@ -7,7 +7,6 @@ using GalmeVio.Framework.Filter.TKs;
 using GalmeVio.Framework.Filter.Plausibilitaet;
 using GalmeVio.Framework.General.Vorgaenge;
 using GalmeVio.Framework.General;
-using GalmeVio.Framework.General.Tk;
 using GalmeVio.Common.TOs;
 using GalmeVio.Common.TKs;
 

@@ -1,0 +1,11 @@
+using GalmeVio.Common.Enumerations;
+
+namespace GalmeVio.Common.TKs
+{
+    public interface NiTkPreisGruppe : NiTk
+    {
+        NeToMemberStatus Name { get; set; }
+        NeToMemberStatus Bezeichnung { get; set; }
+        NeToMemberStatus Beschreibung { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+
+namespace GalmeVio.Filter.Artikel
+{
+    public interface NiLieferant
+    {
+        string Name { get; set; }
+        string Bezeichnung { get; set; }
+        string Beschreibung { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace GalmeVio.Filter.Artikel
+{
+    public interface NiStatus
+    {
+        string Name { get; set; }
+        string Bezeichnung { get; set; }
+    }
+}

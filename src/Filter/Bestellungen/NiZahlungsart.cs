@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+
+namespace GalmeVio.Filter.Bestellungen
+{
+    public interface NiZahlungsart
+    {
+        String Name { get; set; }
+        String Bezeichnung { get; set; }
+        String Beschreibung { get; set; }
+    }
+}

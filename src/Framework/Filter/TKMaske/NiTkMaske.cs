@@ -1,0 +1,9 @@
+namespace GalmeVio.Framework.Filter.TKMaske
+{
+    /// <summary>
+    /// Transfermaske: welche Felder eines Vorgangs übertragen werden.
+    /// </summary>
+    public interface NiTkMaske
+    {
+    }
+}
