@@ -43,7 +43,7 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
         /// Created once by Initialisieren; every licence-server call goes through it, so calling
         /// anything before Initialisieren fails at this reference.
         /// </summary>
-        private GalmeVio.Framework.OscWareLizenzWebservice.OSCWebServicePortTypeClient mOscWareLizenzWebService;
+        private GalmeVio.Framework.LizenzWebservice.LizenzWebServicePortTypeClient mOscWareLizenzWebService;
         #region Attribute
         private string mRegistrierungsschluessel = string.Empty;
         /// <summary>
@@ -125,7 +125,7 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
         /// </summary>
         public bool PruefeTestlizenzVorhanden(string pLizenzschluessel)
         {
-            if (mKunde.LizenzTyp == GalmeVio.Common.Enumerations.NeLizenzTyp.OscWareDemo)
+            if (mKunde.LizenzTyp == GalmeVio.Common.Enumerations.NeLizenzTyp.Demo)
             {
                 return true;
             }
@@ -139,7 +139,7 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
         /// </summary>
         public bool PruefeFreeLizenzVorhanden()
         {
-            if (mKunde.LizenzTyp == GalmeVio.Common.Enumerations.NeLizenzTyp.OscWareFree && mKunde.ErlaubteTransfermengeBestellungen == 50)
+            if (mKunde.LizenzTyp == GalmeVio.Common.Enumerations.NeLizenzTyp.Free && mKunde.ErlaubteTransfermengeBestellungen == 50)
             {
                 return true;
             }
@@ -193,7 +193,7 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
 
             try
             {
-                GalmeVio.Framework.OscWareLizenzWebservice.GetLizenzVorhandenReturn status = this.mOscWareLizenzWebService.GetLizenzVorhanden(pLizenzschluessel);
+                GalmeVio.Framework.LizenzWebservice.GetLizenzVorhandenReturn status = this.mOscWareLizenzWebService.GetLizenzVorhanden(pLizenzschluessel);
                 if (status.Erfolgreich == false)
                 {
                     return false;
@@ -243,7 +243,7 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
                 return;
             }
 
-            GalmeVio.Framework.OscWareLizenzWebservice.GetKundenRechte rechte = this.mOscWareLizenzWebService.GetKundenRechte(mRegistrierungsschluessel);
+            GalmeVio.Framework.LizenzWebservice.GetKundenRechte rechte = this.mOscWareLizenzWebService.GetKundenRechte(mRegistrierungsschluessel);
             if (rechte.Erfolgreich == true)
             {
                 // The top level starts with an empty prefix and the Erlaubt status, so root
@@ -261,11 +261,11 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
         /// "Artikel-&gt;Export" as Nicht_vorhanden, then "Artikel" as Erlaubt. An inactive parent
         /// forces all descendants to Nicht_vorhanden whatever their own flag says.
         /// </summary>
-        private void EinzelnesRechtZusammensetzen(GalmeVio.Framework.OscWareLizenzWebservice.GetKundenRechteModul[] pKundenRechte, string pTeilKey, GalmeVio.Common.Enumerations.NeRechteStatus pWert)
+        private void EinzelnesRechtZusammensetzen(GalmeVio.Framework.LizenzWebservice.GetKundenRechteModul[] pKundenRechte, string pTeilKey, GalmeVio.Common.Enumerations.NeRechteStatus pWert)
         {
             if (pKundenRechte != null)
             {
-                foreach (GalmeVio.Framework.OscWareLizenzWebservice.GetKundenRechteModul modul in pKundenRechte)
+                foreach (GalmeVio.Framework.LizenzWebservice.GetKundenRechteModul modul in pKundenRechte)
                 {
                     string key = string.Empty;
                     if (false == string.IsNullOrEmpty(pTeilKey))
@@ -350,7 +350,7 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
             pRestmenge = 0;
             // A zero quota or the unsuffixed licence type both mean unlimited, signalled by
             // int.MaxValue without asking the server.
-            if (Kunde.ErlaubteTransfermengeBestellungen == 0 || Kunde.LizenzTyp == GalmeVio.Common.Enumerations.NeLizenzTyp.OscWare)
+            if (Kunde.ErlaubteTransfermengeBestellungen == 0 || Kunde.LizenzTyp == GalmeVio.Common.Enumerations.NeLizenzTyp.Vollversion)
             {
                 pRestmenge = int.MaxValue;
                 return true;
@@ -390,7 +390,7 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
             // and surfaces as NexWarnException.
             try
             {
-                GalmeVio.Framework.OscWareLizenzWebservice.Transfertype transfer = new GalmeVio.Framework.OscWareLizenzWebservice.Transfertype();
+                GalmeVio.Framework.LizenzWebservice.Transfertype transfer = new GalmeVio.Framework.LizenzWebservice.Transfertype();
                 transfer.lizenz = this.mRegistrierungsschluessel;
                 transfer.menge = pAnzahl;
                 transfer.monat = System.DateTime.Now;
@@ -415,7 +415,7 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
             TransferMeldenNeu(pVorgang, 1, pVorgang.VorgangsArt + "");
             try
             {
-                GalmeVio.Framework.OscWareLizenzWebservice.Transfertype transfer = new GalmeVio.Framework.OscWareLizenzWebservice.Transfertype();
+                GalmeVio.Framework.LizenzWebservice.Transfertype transfer = new GalmeVio.Framework.LizenzWebservice.Transfertype();
                 transfer.lizenz = this.mRegistrierungsschluessel;
                 transfer.menge = 1;
                 transfer.monat = System.DateTime.Now;
@@ -462,8 +462,8 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
         {
             try
             {
-                GalmeVio.Framework.OscWareClientWebservice.IClientWebservice ws = GalmeVio.Framework.Programmsteuerung.Rechteverwaltung.NcRechteverwaltung.ClientWebServiceErstellen(pServerUrl);
-                GalmeVio.Framework.OscWareClientWebservice.RegisterVorgangReturn data = null;
+                GalmeVio.Framework.ClientWebservice.IClientWebservice ws = GalmeVio.Framework.Programmsteuerung.Rechteverwaltung.NcRechteverwaltung.ClientWebServiceErstellen(pServerUrl);
+                GalmeVio.Framework.ClientWebservice.RegisterVorgangReturn data = null;
                 data = ws.RegisterVorgang(pRegKey, pVorgangName, pArtikelNummer);
                 if ((data == null) || (data.Success == false))
                 {
@@ -506,8 +506,8 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
         {
             try
             {
-                GalmeVio.Framework.OscWareClientWebservice.IClientWebservice ws = GalmeVio.Framework.Programmsteuerung.Rechteverwaltung.NcRechteverwaltung.ClientWebServiceErstellen(pServerUrl);
-                GalmeVio.Framework.OscWareClientWebservice.CreateTransferReturn data = null;
+                GalmeVio.Framework.ClientWebservice.IClientWebservice ws = GalmeVio.Framework.Programmsteuerung.Rechteverwaltung.NcRechteverwaltung.ClientWebServiceErstellen(pServerUrl);
+                GalmeVio.Framework.ClientWebservice.CreateTransferReturn data = null;
                 string sKundenId = mKunde.KundenID.ToString();
 
                 data = ws.CreateTransfer(sKundenId, pTransferTyp, pVorgang.ExportInterface.InterfaceName, pVorgang.ImportInterface.InterfaceName, System.DateTime.Now, pAnzahl);
@@ -534,7 +534,7 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
         public bool ArtikelTransferierenErlaubt(GalmeVio.Framework.General.Vorgaenge.NiVorgang pVorgang)
         {
             if (Kunde.ErlaubteAnzahlArtikeltransfers == 0 ||
-                Kunde.LizenzTyp == GalmeVio.Common.Enumerations.NeLizenzTyp.OscWare ||
+                Kunde.LizenzTyp == GalmeVio.Common.Enumerations.NeLizenzTyp.Vollversion ||
                 Kunde.ErlaubteTransfermengeBestellungen > 50 //Pro Kunden
                 || Kunde.ErlaubteTransfermengeBestellungen == 0) //OScware Enterprise
             {
@@ -564,13 +564,13 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
 
             try
             {
-                GalmeVio.Framework.OscWareLizenzWebservice.GetTransfermengeInput transfer = new GalmeVio.Framework.OscWareLizenzWebservice.GetTransfermengeInput();
+                GalmeVio.Framework.LizenzWebservice.GetTransfermengeInput transfer = new GalmeVio.Framework.LizenzWebservice.GetTransfermengeInput();
                 transfer.lizenz = this.mRegistrierungsschluessel;
                 transfer.monat = System.DateTime.Now;
                 transfer.quelle = pVorgang.ExportInterface.InterfaceName;
                 transfer.ziel = pVorgang.ImportInterface.InterfaceName;
                 transfer.transferart = pVorgang.VorgangsArt + "";
-                GalmeVio.Framework.OscWareLizenzWebservice.GetTransfermenge ergebnis = this.mOscWareLizenzWebService.GetTransfermenge(transfer);
+                GalmeVio.Framework.LizenzWebservice.GetTransfermenge ergebnis = this.mOscWareLizenzWebService.GetTransfermenge(transfer);
                 if (ergebnis.Inhalt != null)
                 {
                     return ergebnis.Inhalt.GetTransfermengeReturn1;
@@ -594,11 +594,11 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
 
             try
             {
-                GalmeVio.Framework.OscWareLizenzWebservice.GetTransfermengeInput transfer = new GalmeVio.Framework.OscWareLizenzWebservice.GetTransfermengeInput();
+                GalmeVio.Framework.LizenzWebservice.GetTransfermengeInput transfer = new GalmeVio.Framework.LizenzWebservice.GetTransfermengeInput();
                 transfer.lizenz = this.mRegistrierungsschluessel;
                 transfer.monat = pDatum;
                 transfer.transferart = "Bestellungen";
-                GalmeVio.Framework.OscWareLizenzWebservice.GetTransfermenge ergebnis = this.mOscWareLizenzWebService.GetTransfermenge(transfer);
+                GalmeVio.Framework.LizenzWebservice.GetTransfermenge ergebnis = this.mOscWareLizenzWebService.GetTransfermenge(transfer);
                 if (ergebnis.Inhalt != null)
                 {
                     return ergebnis.Inhalt.GetTransfermengeReturn1;
@@ -620,7 +620,7 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
         {
             try
             {
-                this.mOscWareLizenzWebService.SetOscWareUpdate(this.mRegistrierungsschluessel);
+                this.mOscWareLizenzWebService.SetProgrammUpdate(this.mRegistrierungsschluessel);
             }
             catch (System.Exception exc)
             {
@@ -656,13 +656,13 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
         {
             try
             {
-                GalmeVio.Framework.OscWareLizenzWebservice.GetKundendaten kundendaten = this.mOscWareLizenzWebService.GetKundendaten(mRegistrierungsschluessel);
+                GalmeVio.Framework.LizenzWebservice.GetKundendaten kundendaten = this.mOscWareLizenzWebService.GetKundendaten(mRegistrierungsschluessel);
                 if (kundendaten.Erfolgreich == false || kundendaten.Inhalt == null)
                 {
                     throw new GalmeVio.Framework.General.Exceptions.NexException(Uebersetzungen.Texte.ID_304, kundendaten.Fehler);
                 }
 
-                GalmeVio.Framework.OscWareLizenzWebservice.GetKundendatenReturn kunde = kundendaten.Inhalt;
+                GalmeVio.Framework.LizenzWebservice.GetKundendatenReturn kunde = kundendaten.Inhalt;
 
                 // Assigned before the remaining calls so that the Kunde getter used by the cloud
                 // check sees a non-null value and does not call this method again.
@@ -685,7 +685,7 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
                 mKunde.RegistrierungsDatum = kunde.kunden_datum_angelegt;
                 mKunde.ErlaubteTransfermengeBestellungen = kunde.kunden_transfer_bestellungen;
                 mKunde.ErlaubteAnzahlArtikeltransfers = kunde.kunden_transfer_artikel;
-                mKunde.LetztesOscWareUpdate = kunde.kunden_datum_last_update;
+                mKunde.LetztesProgrammUpdate = kunde.kunden_datum_last_update;
                 long bestellungenJeweilgerMonat = AnzahlBestelltransfersAbrufen(System.DateTime.Now);
                 mKunde.AnzahlTransferierteBestellungen = 0;
 
@@ -693,7 +693,7 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
 
                 // The cloud user is optional; without a successful reply CloudBenutzer keeps its
                 // default and the machine-wide check below applies.
-                GalmeVio.Framework.OscWareLizenzWebservice.GetClouddaten kundendatenCloud = this.mOscWareLizenzWebService.GetCloudConnection(mRegistrierungsschluessel);
+                GalmeVio.Framework.LizenzWebservice.GetClouddaten kundendatenCloud = this.mOscWareLizenzWebService.GetCloudConnection(mRegistrierungsschluessel);
                 if (kundendatenCloud.Erfolgreich == true && kundendatenCloud.Inhalt != null)
                 {
                     mKunde.CloudBenutzer = kundendatenCloud.Inhalt.user;
@@ -814,7 +814,7 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
         /// <summary>
         /// Liefert ein Client-WebServiceObjekt mit passenden Endpunkt-Parametern für die übergebene Url.
         /// </summary>
-        public static GalmeVio.Framework.OscWareClientWebservice.IClientWebservice ClientWebServiceErstellen(string pUrl)
+        public static GalmeVio.Framework.ClientWebservice.IClientWebservice ClientWebServiceErstellen(string pUrl)
         {
             System.ServiceModel.EndpointAddress endPoint = new System.ServiceModel.EndpointAddress(pUrl);
 
@@ -857,7 +857,7 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
             buddy.Security.Message.AlgorithmSuite = System.ServiceModel.Security.SecurityAlgorithmSuite.Default;
 
             // A new client is created per call; callers do not share or reuse it.
-            GalmeVio.Framework.OscWareClientWebservice.IClientWebservice ws = new GalmeVio.Framework.OscWareClientWebservice.ClientWebserviceClient(buddy, endPoint);
+            GalmeVio.Framework.ClientWebservice.IClientWebservice ws = new GalmeVio.Framework.ClientWebservice.ClientWebserviceClient(buddy, endPoint);
             return ws;
         }
 
@@ -866,7 +866,7 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
         /// 0, 10000) is 10000 seconds, about 2 h 47 min, for send and receive. The open timeout is
         /// 1 min plus 10000 s, about 2 h 48 min. Message limits are 1000000 bytes.
         /// </summary>
-        internal GalmeVio.Framework.OscWareLizenzWebservice.OSCWebServicePortTypeClient WebServiceErstellen()
+        internal GalmeVio.Framework.LizenzWebservice.LizenzWebServicePortTypeClient WebServiceErstellen()
         {
             System.ServiceModel.EndpointAddress endPoint = new System.ServiceModel.EndpointAddress("https://lizenz.example/soap");
             System.ServiceModel.BasicHttpBinding buddy = new System.ServiceModel.BasicHttpBinding();
@@ -882,7 +882,7 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
             buddy.ReaderQuotas.MaxStringContentLength = 8192;
             buddy.Security.Mode = System.ServiceModel.BasicHttpSecurityMode.Transport;
             buddy.Security.Transport.ClientCredentialType = System.ServiceModel.HttpClientCredentialType.None;
-            GalmeVio.Framework.OscWareLizenzWebservice.OSCWebServicePortTypeClient proxy = new GalmeVio.Framework.OscWareLizenzWebservice.OSCWebServicePortTypeClient(buddy, endPoint);
+            GalmeVio.Framework.LizenzWebservice.LizenzWebServicePortTypeClient proxy = new GalmeVio.Framework.LizenzWebservice.LizenzWebServicePortTypeClient(buddy, endPoint);
             return proxy;
         }
         #endregion
@@ -959,16 +959,16 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
                 return;
             }
 
-            if (GalmeVio.Framework.General.NcEnvironment.Rechteverwaltung.Kunde.LizenzTyp == GalmeVio.Common.Enumerations.NeLizenzTyp.OscWareDemo)
+            if (GalmeVio.Framework.General.NcEnvironment.Rechteverwaltung.Kunde.LizenzTyp == GalmeVio.Common.Enumerations.NeLizenzTyp.Demo)
             {
                 return;
             }
 
-            GalmeVio.Framework.OscWareClientWebservice.TicketType ticketTyp;
+            GalmeVio.Framework.ClientWebservice.TicketType ticketTyp;
             string caption, anzeigeText, nachText, antwortNachUpgradeAnforderung;
-            if (GalmeVio.Framework.General.NcEnvironment.Rechteverwaltung.Kunde.LizenzTyp == GalmeVio.Common.Enumerations.NeLizenzTyp.OscWareFree)
+            if (GalmeVio.Framework.General.NcEnvironment.Rechteverwaltung.Kunde.LizenzTyp == GalmeVio.Common.Enumerations.NeLizenzTyp.Free)
             {
-                ticketTyp = GalmeVio.Framework.OscWareClientWebservice.TicketType.UpgradeSubscriber;
+                ticketTyp = GalmeVio.Framework.ClientWebservice.TicketType.UpgradeSubscriber;
                 caption = string.Format("Umstellung Mietkunde auf OscWare Pro {0}", versionsNr);
                 anzeigeText = string.Format("Bitte Upgrade auf OscWare Pro {0} freischalten.", versionsNr);
                 nachText = "Das Upgrade ist für Sie als Mietkunde kostenfrei.\n\nWünschen Sie die Umstellung Ihrer Lizenz auf die neue Version?";
@@ -976,7 +976,7 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
             }
             else
             {
-                ticketTyp = GalmeVio.Framework.OscWareClientWebservice.TicketType.UpgradeBuyer;
+                ticketTyp = GalmeVio.Framework.ClientWebservice.TicketType.UpgradeBuyer;
                 caption = string.Format("Angebot Upgrade OscWare Pro {0}", versionsNr);
                 anzeigeText = string.Format("Bitte Upgradeangebot auf OscWare Pro {0} erstellen.", versionsNr);
                 nachText = "Das Upgrade ist für Sie als Kaufkunde kostenpflichtig.\n\nWünschen Sie die Zusendung eines kostenlosen und unverbindlichen Angebotes?";
@@ -1008,8 +1008,8 @@ namespace GalmeVio.Framework.Programmsteuerung.Rechteverwaltung
             System.Collections.Generic.KeyValuePair<string, string>[] clUrls = GalmeVio.Framework.Programmsteuerung.Rechteverwaltung.NcRechteverwaltung.GetClientWebServiceUrls();
             // Only the primary client server is used for the ticket; there is no fallback to the
             // second server here.
-            GalmeVio.Framework.OscWareClientWebservice.IClientWebservice ws = GalmeVio.Framework.Programmsteuerung.Rechteverwaltung.NcRechteverwaltung.ClientWebServiceErstellen(clUrls[0].Value);
-            GalmeVio.Framework.OscWareClientWebservice.AddTicketReturn data = null;
+            GalmeVio.Framework.ClientWebservice.IClientWebservice ws = GalmeVio.Framework.Programmsteuerung.Rechteverwaltung.NcRechteverwaltung.ClientWebServiceErstellen(clUrls[0].Value);
+            GalmeVio.Framework.ClientWebservice.AddTicketReturn data = null;
             try
             {
                 string regKey = GalmeVio.Framework.General.NcEnvironment.Rechteverwaltung.Kunde.Registrierungsschluessel;
