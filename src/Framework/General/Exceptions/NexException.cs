@@ -1,4 +1,5 @@
 using System;
+using GalmeVio.Framework.General.Vorgaenge;
 
 namespace GalmeVio.Framework.General.Exceptions
 {
@@ -7,6 +8,23 @@ namespace GalmeVio.Framework.General.Exceptions
     /// </summary>
     public class NexException : Exception
     {
+        /// <summary>
+        /// Der Vorgang, in dem der Fehler auftrat; NcLogger ergänzt ihn, wenn er fehlt.
+        /// </summary>
+        public NiVorgang Vorgang { get; set; }
+
+        public NexException(NiVorgang pVorgang, string pText, Exception pInnerException)
+            : base(pText, pInnerException)
+        {
+            Vorgang = pVorgang;
+        }
+
+        public NexException(NiVorgang pVorgang, string pText, params object[] pParameter)
+            : this(pText, pParameter)
+        {
+            Vorgang = pVorgang;
+        }
+
         public NexException(string pText, params object[] pParameter)
             : base(string.Format(pText, pParameter))
         {
