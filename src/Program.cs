@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using GalmeVio.Framework.Programmsteuerung.Rechteverwaltung;
 
 namespace GalmeVio
 {
@@ -13,6 +14,10 @@ namespace GalmeVio
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+
+            // Die Lizenzprüfung beendet das Programm, wenn kein gültiger Schlüssel vorliegt.
+            NcRechteverwaltung.Handle.Initialisieren();
+            NcRechteverwaltung.Handle.PruefeLizenzSchluessel();
         }
     }
 }

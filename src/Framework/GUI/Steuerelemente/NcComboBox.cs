@@ -217,7 +217,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 				// directly.
 				String controlTypString = String.Format("{0}->{1}", this.FindForm().GetType().FullName.ToString(), this.Name.ToString());
 
-				rechte = NcEnvironment.Rechteverwaltung.PruefeRecht(this.mRechteVerwaltung, controlTypString);
+				rechte = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(this.mRechteVerwaltung, controlTypString);
 				if (rechte == NeRechteStatusEnum.aktiv)
 					this.Visible = true;
 				if (rechte == NeRechteStatusEnum.disabled)

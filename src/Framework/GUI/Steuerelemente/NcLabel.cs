@@ -113,7 +113,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 				// "App.KundenForm->lblName".
 				string lGalmeVioId = String.Format("{0}->{1}", FindForm().GetType().FullName.ToString(), Name.ToString());
 
-				lStatus = NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, lGalmeVioId);
+				lStatus = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, lGalmeVioId);
 
 				// aktiv shows the label, disabled greys it out but keeps it visible, and inaktiv
 				// hides it. Any other status leaves Visible and Enabled as they were.

@@ -114,7 +114,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 
 				// The result decides visibility: aktiv makes the link visible, disabled keeps it
 				// shown but disabled, and inaktiv hides it. Other values change nothing.
-				lStatus = NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, lGalmeVioId);
+				lStatus = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, lGalmeVioId);
 
 				if (lStatus == NeRechteStatusEnum.aktiv)
 					Visible = true;

@@ -125,7 +125,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 				// inaktiv hides it.
 				string lGalmeVioId = String.Format("{0}->{1}", FindForm().GetType().FullName.ToString(), Name.ToString());
 
-				lStatus = NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, lGalmeVioId);
+				lStatus = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, lGalmeVioId);
 
 				if (lStatus == NeRechteStatusEnum.aktiv)
 					Visible = true;

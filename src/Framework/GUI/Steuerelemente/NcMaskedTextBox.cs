@@ -124,7 +124,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 				// "App.AdresseForm->txtPlz".
 				string lGalmeVioId = String.Format("{0}->{1}", FindForm().GetType().FullName.ToString(), Name.ToString());
 
-				lStatus = NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, lGalmeVioId);
+				lStatus = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, lGalmeVioId);
 
 				// Status handling: aktiv shows the box, disabled keeps it visible but stops input,
 				// inaktiv hides it. Any other value leaves it unchanged.

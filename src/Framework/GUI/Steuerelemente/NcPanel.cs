@@ -118,7 +118,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                 // Only the three known results change the panel: aktiv makes it visible, disabled
                 // leaves visibility alone and turns input off, and inaktiv hides it. aktiv does
                 // not set Enabled back to true, and any other result leaves the panel as it was.
-                xRechteErgebnis = NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, xSteuerelement);
+                xRechteErgebnis = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, xSteuerelement);
                 // ** aktiv
                 if (xRechteErgebnis == NeRechteStatusEnum.aktiv)
                     this.Visible = true;

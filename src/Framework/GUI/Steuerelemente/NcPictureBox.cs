@@ -95,7 +95,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                 // aktiv shows the control, disabled turns input off without hiding it, and inaktiv
                 // hides it. aktiv does not re-enable the control, and any other result changes
                 // nothing.
-                xRechteErgebnis = NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, xSteuerelement);
+                xRechteErgebnis = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, xSteuerelement);
                 // ** aktiv
                 if (xRechteErgebnis == NeRechteStatusEnum.aktiv)
                     this.Visible = true;

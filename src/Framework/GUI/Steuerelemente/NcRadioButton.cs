@@ -107,7 +107,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                 // aktiv shows the button, disabled greys it out but keeps it visible, and inaktiv
                 // hides it. aktiv does not re-enable a disabled button, and any other result
                 // leaves it unchanged.
-                xRechteErgebnis = NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, xSteuerelement);
+                xRechteErgebnis = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, xSteuerelement);
                 // ** aktiv
                 if (xRechteErgebnis == NeRechteStatusEnum.aktiv)
                     this.Visible = true;

@@ -107,7 +107,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                 // aktiv shows the box, disabled blocks input but keeps it visible, and inaktiv
                 // hides it. aktiv does not turn Enabled back on, and any other result leaves the
                 // box as it was.
-                xRechteErgebnis = NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, xSteuerelement);
+                xRechteErgebnis = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, xSteuerelement);
                 // ** aktiv
                 if (xRechteErgebnis == NeRechteStatusEnum.aktiv)
                     this.Visible = true;

@@ -213,7 +213,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                 // aktiv shows the container, disabled blocks input in it and both panels while
                 // keeping it visible, and inaktiv hides it. aktiv does not re-enable, and any
                 // other result changes nothing.
-                xRechteErgebnis = NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, xSteuerelement);
+                xRechteErgebnis = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, xSteuerelement);
                 // ** aktiv
                 if (xRechteErgebnis == NeRechteStatusEnum.aktiv)
                     this.Visible = true;

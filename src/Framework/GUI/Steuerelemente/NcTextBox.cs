@@ -178,7 +178,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                     // box txtName on form MyApp.CustomerForm gives "MyApp.CustomerForm->txtName".
                     string sAktuellesFormular = string.Format("{0}->{1}", this.FindForm().GetType().FullName.ToString(), this.Name.ToString());
 
-                    status = NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, sAktuellesFormular);
+                    status = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, sAktuellesFormular);
 
                     // Only three results change the control: aktiv forces it visible, disabled
                     // turns it off without touching visibility, and inaktiv hides it. Any other

@@ -13,8 +13,6 @@ using System.Windows;
 using GalmeVio.Framework.General.Exceptions;
 using GalmeVio.Framework.General;
 using GalmeVio.Common.Framework;
-using GalmeVio.Common.Common;
-using GalmeVio.Filter.Spezielles;
 
 namespace GalmeVio.Framework.GUI.Steuerelemente
 {
@@ -117,7 +115,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                     this.FindForm().GetType().FullName.ToString(),
                     this.Name.ToString());
 
-                lRechteStatus = NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, lFormName);
+                lRechteStatus = (NeRechteStatusEnum)NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, lFormName);
 
                 // aktiv forces Visible to true, disabled clears Enabled and leaves visibility
                 // alone, and inaktiv hides the control; any other returned value leaves both

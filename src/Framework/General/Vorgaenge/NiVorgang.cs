@@ -1,3 +1,6 @@
+using GalmeVio.Common.Enumerations;
+using GalmeVio.Interface;
+
 namespace GalmeVio.Framework.General.Vorgaenge
 {
     /// <summary>
@@ -6,5 +9,9 @@ namespace GalmeVio.Framework.General.Vorgaenge
     public interface NiVorgang
     {
         string Name { get; }
+        string Bezeichnung { get; }
+        NeVorgangsArten VorgangsArt { get; }
+        NiInterface ExportInterface { get; }
+        NiInterface ImportInterface { get; }
     }
 }
