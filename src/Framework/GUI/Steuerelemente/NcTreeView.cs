@@ -158,7 +158,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                     // tvKunden on form MyApp.MainForm gives "MyApp.MainForm->tvKunden".
                     string sAktuellesFormular = string.Format("{0}->{1}", this.FindForm().GetType().FullName.ToString(), this.Name.ToString());
 
-                    status = GalmeVio.Framework.General.NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, sAktuellesFormular);
+                    status = (NeRechteStatusEnum)GalmeVio.Framework.General.NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, sAktuellesFormular);
 
                     // aktiv forces the tree visible, disabled turns it off without touching
                     // visibility, and inaktiv hides it. Any other result leaves it as designed.

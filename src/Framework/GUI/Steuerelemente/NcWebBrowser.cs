@@ -138,7 +138,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                     // format as the other controls here.
                     string sAktuellesFormular = string.Format("{0}->{1}", this.FindForm().GetType().FullName.ToString(), this.Name.ToString());
 
-                    status = GalmeVio.Framework.General.NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, sAktuellesFormular);
+                    status = (NeRechteStatusEnum)GalmeVio.Framework.General.NcEnvironment.Rechteverwaltung.PruefeRecht(mRechteVerwaltung, sAktuellesFormular);
 
                     // aktiv forces the browser visible, disabled turns it off without touching
                     // visibility, and inaktiv hides it. Any other result leaves it as designed.
