@@ -59,7 +59,7 @@ namespace GalmeVio.Framework.General.Helper
 
                     // The slot index travels in the state array because the callback runs later,
                     // after i2 has moved on; each callback sets only its own event.
-                    ThreadPool.QueueUserWorkItem(Proc, new object[] { i2, element });
+                    System.Threading.ThreadPool.QueueUserWorkItem(Proc, new object[] { i2, element });
                     i2++;
                 }
                 try
