@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using GalmeVio.Framework.GUI.Design;
 using GalmeVio.Framework.Programmsteuerung.Rechteverwaltung;
 
 namespace GalmeVio
@@ -18,6 +19,8 @@ namespace GalmeVio
             // Die Lizenzprüfung beendet das Programm, wenn kein gültiger Schlüssel vorliegt.
             NcRechteverwaltung.Handle.Initialisieren();
             NcRechteverwaltung.Handle.PruefeLizenzSchluessel();
+
+            Application.Run(new NcHauptfenster());
         }
     }
 }

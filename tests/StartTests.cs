@@ -1,4 +1,13 @@
 using GalmeVio.Common.Enumerations;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using GalmeVio.Framework.General;
+using GalmeVio.Framework.General.ThreadPool;
+using GalmeVio.Framework.General.Vorgaenge;
+using GalmeVio.Framework.GUI.Design;
 using GalmeVio.Framework.GUI.Steuerelemente;
 using GalmeVio.Framework.Programmsteuerung.Rechteverwaltung;
 using Xunit;
@@ -18,20 +27,38 @@ namespace GalmeVio.Tests
         }
 
         [Fact]
-        public void MenueleisteZeigtNurEintraegeOhneGesperrtesRecht()
+        public void HauptfensterZeigtVorgangImMenueUndSeineAnsichtInDerMitte()
         {
-            NcMenueleiste leiste = new NcMenueleiste();
-            NcItem vorgang = new NcItem("Artikelexport", "Artikel exportieren");
-            vorgang.SubItems.Add(new NcItem("Starten"));
-            leiste.AddItem(vorgang);
-            Assert.Equal(1, leiste.Items.Count);
-            Assert.Equal(1, ((System.Windows.Forms.ToolStripMenuItem)leiste.Items[0]).DropDownItems.Count);
+            using (NcHauptfenster fenster = new NcHauptfenster())
+            {
+                NcMenueleiste leiste = (NcMenueleiste)fenster.MainMenuStrip;
+                NcVorgang vorgang = new NcVorgang("ArtikelExport", "Artikel exportieren", NeVorgangsArten.Artikel_Auslesen);
+                Panel ansicht = new Panel();
+                NcEnvironment.HauptMenue.AddVorgang(vorgang, ansicht);
+                leiste.AddItem(new NcItem("Gesperrt") { RechteVerwaltung = "Gesperrt" });
+                Assert.Equal(new[] { "Artikel exportieren" }, leiste.Items.Cast<ToolStripItem>().Select(i => i.Text));
 
-            leiste.AddItem(new NcItem("Gesperrt") { RechteVerwaltung = "Gesperrt" });
-            Assert.Equal(1, leiste.Items.Count);
+                leiste.Items[0].PerformClick();
+                Assert.Same(ansicht, ((NcTabStripControl)fenster.Mitte).TabControlAbrufen("ArtikelExport"));
 
-            leiste.RemoveItem(vorgang);
-            Assert.Equal(0, leiste.Items.Count);
+                NcEnvironment.HauptMenue.RemoveVorgang(vorgang);
+                Assert.Equal(0, leiste.Items.Count);
+            }
+        }
+
+        [Fact]
+        public void TaskGruppeStartetWichtigsteZuerstUndLogtFehler()
+        {
+            NiTaskGroup gruppe = NcEnvironment.ThreadPool.TaskGroupErzeugen("Test", 1);
+            ManualResetEvent sperre = new ManualResetEvent(false);
+            List<string> reihenfolge = new List<string>();
+            gruppe.QueTask("Blockiert", p => sperre.WaitOne(), null, NeTaskPrioritaet.kLazy);
+            NiTask niedrig = gruppe.QueTask("Niedrig", p => { reihenfolge.Add("Niedrig"); throw new InvalidOperationException("kaputt"); }, null, NeTaskPrioritaet.kLazy);
+            gruppe.QueTask("Hoch", p => { reihenfolge.Add("Hoch"); return null; }, null, NeTaskPrioritaet.Hoch);
+            sperre.Set();
+            SpinWait.SpinUntil(() => niedrig.Beendet, 5000);
+            Assert.Equal(new[] { "Hoch", "Niedrig" }, reihenfolge);
+            Assert.Contains(NcEnvironment.Log.LoggingEintraege, e => e.Text.Contains("kaputt"));
         }
     }
 }

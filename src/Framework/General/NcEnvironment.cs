@@ -1,14 +1,18 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using GalmeVio.Framework.Diagnose.Logging;
 using GalmeVio.Framework.Dokumentation.Hilfe;
+using GalmeVio.Framework.General.ThreadPool;
 using GalmeVio.Framework.General.Vorgaenge;
+using GalmeVio.Framework.GUI.Design;
+using GalmeVio.Framework.GUI.HauptMenue;
 using GalmeVio.Framework.Programmsteuerung.Rechteverwaltung;
 
 namespace GalmeVio.Framework.General
 {
     /// <summary>
-    /// Die programmweiten Dienste: Log, Rechteverwaltung, Vorgänge und Verzeichnisse.
+    /// Die programmweiten Dienste: Log, Rechteverwaltung, Vorgänge, Hauptfenster, ThreadPool und Verzeichnisse.
     /// </summary>
     public static class NcEnvironment
     {
@@ -16,6 +20,19 @@ namespace GalmeVio.Framework.General
         private static readonly NcVorgaenge mVorgaenge = new NcVorgaenge();
         private static readonly NcHilfe mHilfe = new NcHilfe();
         private static readonly NcStartUpShutDown mStartUpShutDown = new NcStartUpShutDown();
+        private static readonly NcThreadPool mThreadPool = new NcThreadPool();
+
+        /// <summary>
+        /// Das Hauptfenster trägt sich bei seiner Erzeugung hier ein.
+        /// </summary>
+        public static Form GUIForm { get; set; }
+        public static NiDesign Design { get; set; }
+        public static NcHauptMenue HauptMenue { get; set; }
+
+        public static NcThreadPool ThreadPool
+        {
+            get { return mThreadPool; }
+        }
 
         public static string ProgrammVerzeichnis
         {

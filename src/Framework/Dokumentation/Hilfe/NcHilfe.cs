@@ -2,16 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using GalmeVio.Common.Enumerations;
 using GalmeVio.Framework.GUI.Steuerelemente;
 using GalmeVio.Framework.Uebersetzungen;
 
 namespace GalmeVio.Framework.Dokumentation.Hilfe
 {
-    public enum NeEmbeddedHilfeAusgabeFormate
-    {
-        Hintergrund,
-    }
-
     /// <summary>
     /// Hilfe des Programms: die Hilfetexte stehen unter ihrer ID in den Texten. F1 auf einem
     /// Steuerelement zeigt den Text seiner HelpID, sonst den des nächsten Elternelements, das eine hat.

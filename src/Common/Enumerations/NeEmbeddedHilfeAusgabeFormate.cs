@@ -1,0 +1,7 @@
+namespace GalmeVio.Common.Enumerations
+{
+    public enum NeEmbeddedHilfeAusgabeFormate
+    {
+        Hintergrund,
+    }
+}

@@ -1,0 +1,42 @@
+/*
+ * The main menu's job list. Each job gets an entry named after it with its Bezeichnung as text;
+ * choosing the entry shows the job's view in the centre area of NcEnvironment.Design.
+ */
+using System.Windows.Forms;
+using GalmeVio.Framework.General;
+using GalmeVio.Framework.General.Vorgaenge;
+using GalmeVio.Framework.GUI.Design;
+using GalmeVio.Framework.GUI.Steuerelemente;
+
+namespace GalmeVio.Framework.GUI.HauptMenue
+{
+    public class NcHauptMenue
+    {
+        private readonly NcMenueleiste mMenueleiste;
+
+        public NcHauptMenue(NcMenueleiste pMenueleiste)
+        {
+            mMenueleiste = pMenueleiste;
+        }
+
+        public void AddVorgang(NiVorgang pVorgang, Control pView)
+        {
+            NcItem xItem = new NcItem(pVorgang.Name, pVorgang.Bezeichnung);
+            xItem.Click += (sender, e) =>
+            {
+                NiDesignBereich xBereich = NcEnvironment.Design.Mitte;
+                xBereich.ClearAllControls();
+                if (pView != null)
+                    xBereich.Tabs.AddTab(pVorgang.Name, pVorgang.Bezeichnung).Control = pView;
+            };
+            mMenueleiste.AddItem(xItem);
+        }
+
+        public void RemoveVorgang(NiVorgang pVorgang)
+        {
+            NiItemObject xItem = mMenueleiste.GetItem(pVorgang.Name);
+            if (xItem != null)
+                mMenueleiste.RemoveItem(xItem);
+        }
+    }
+}
