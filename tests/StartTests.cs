@@ -36,13 +36,13 @@ namespace GalmeVio.Tests
                 Panel ansicht = new Panel();
                 NcEnvironment.HauptMenue.AddVorgang(vorgang, ansicht);
                 leiste.AddItem(new NcItem("Gesperrt") { RechteVerwaltung = "Gesperrt" });
-                Assert.Equal(new[] { "Artikel exportieren" }, leiste.Items.Cast<ToolStripItem>().Select(i => i.Text));
+                Assert.Equal(new[] { "Einstellungen", "Artikel exportieren" }, leiste.Items.Cast<ToolStripItem>().Select(i => i.Text));
 
-                leiste.Items[0].PerformClick();
+                leiste.Items[1].PerformClick();
                 Assert.Same(ansicht, ((NcTabStripControl)fenster.Mitte).TabControlAbrufen("ArtikelExport"));
 
                 NcEnvironment.HauptMenue.RemoveVorgang(vorgang);
-                Assert.Equal(0, leiste.Items.Count);
+                Assert.Equal(1, leiste.Items.Count);
             }
         }
 

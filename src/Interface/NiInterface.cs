@@ -6,5 +6,25 @@ namespace GalmeVio.Interface
     public interface NiInterface
     {
         string InterfaceName { get; }
+        string InterfaceBezeichnung { get; }
+    }
+
+    /// <summary>
+    /// Eine Gruppe von Schnittstellen eines angebundenen Systems.
+    /// </summary>
+    public interface NiInterfaceItemGroup
+    {
+        NiInterface Interface { get; }
+        string InterfaceItemGroupName { get; }
+        string InterfaceItemGroupBezeichnung { get; }
+    }
+
+    /// <summary>
+    /// Die Schnittstelle, über die ein Vorgang Daten liest oder schreibt.
+    /// </summary>
+    public interface NiInterfaceItem
+    {
+        string Name { get; }
+        NiInterfaceItemGroup InterfaceItemGroup { get; }
     }
 }

@@ -12,11 +12,8 @@ using System.Windows.Forms;
 using GalmeVio.Filter;
 using GalmeVio.Framework.Filter.Export;
 using GalmeVio.Framework.General;
-using GalmeVio.Framework.GUI.Externe;
 using GalmeVio.Framework.General.Vorgaenge;
 using GalmeVio.Framework.GUI.Steuerelemente;
-using GalmeVio.Framework.Steuerelemente.NcColorPickerButton;
-using GalmeVio.Framework.Filter.Spezielles;
 
 namespace GalmeVio.Framework.Einstellungen
 {

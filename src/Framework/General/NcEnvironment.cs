@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using GalmeVio.Framework.Diagnose.Logging;
 using GalmeVio.Framework.Dokumentation.Hilfe;
+using GalmeVio.Framework.Einstellungen;
 using GalmeVio.Framework.General.ThreadPool;
 using GalmeVio.Framework.General.Vorgaenge;
 using GalmeVio.Framework.GUI.Design;
@@ -17,6 +19,7 @@ namespace GalmeVio.Framework.General
     public static class NcEnvironment
     {
         private static NcLogger mLog;
+        private static NcPropEinstellungen mProgrammEinstellungen;
         private static readonly NcVorgaenge mVorgaenge = new NcVorgaenge();
         private static readonly NcHilfe mHilfe = new NcHilfe();
         private static readonly NcStartUpShutDown mStartUpShutDown = new NcStartUpShutDown();
@@ -27,6 +30,10 @@ namespace GalmeVio.Framework.General
         /// </summary>
         public static Form GUIForm { get; set; }
         public static NiDesign Design { get; set; }
+        /// <summary>
+        /// Das Fenster, in dessen Mitte die Einstellungsseiten stehen.
+        /// </summary>
+        public static NiDesign EinstellungenDesign { get; set; }
         public static NcHauptMenue HauptMenue { get; set; }
 
         public static NcThreadPool ThreadPool
@@ -48,6 +55,25 @@ namespace GalmeVio.Framework.General
         {
             get { return Path.Combine(DatenVerzeichnis, "log"); }
         }
+
+        /// <summary>
+        /// Die geltenden Programm-Einstellungen; eine neu gesetzte Instanz übernimmt das Hauptfenster.
+        /// </summary>
+        public static NcPropEinstellungen ProgrammEinstellungen
+        {
+            get { return mProgrammEinstellungen ?? (mProgrammEinstellungen = new NcPropEinstellungen()); }
+            set
+            {
+                mProgrammEinstellungen = value;
+                if (GUIForm is NcHauptfenster)
+                    ((NcHauptfenster)GUIForm).EinstellungenUebernehmen();
+            }
+        }
+
+        /// <summary>
+        /// Die eingerichteten E-Mail-Konten.
+        /// </summary>
+        public static List<string> EmailKonten { get; } = new List<string>();
 
         public static NcLogger Log
         {

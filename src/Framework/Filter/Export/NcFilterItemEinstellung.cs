@@ -11,12 +11,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using GalmeVio.Common.Common;
 using GalmeVio.Common.Framework.GUI;
 
 using GalmeVio.Filter;
 
-using GalmeVio.Framework.Filter.Spezielles;
 using GalmeVio.Framework.General.Exceptions;
 using GalmeVio.Framework.General.Vorgaenge;
 using GalmeVio.Framework.GUI.Steuerelemente;

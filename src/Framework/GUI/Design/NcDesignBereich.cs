@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using GalmeVio.Common.Framework.GUI;
 using GalmeVio.Framework.GUI.Steuerelemente;
 
 namespace GalmeVio.Framework.GUI.Design
@@ -6,7 +7,7 @@ namespace GalmeVio.Framework.GUI.Design
     /// <summary>
     /// Mittelbereich eines Fensters: jede Ansicht oder Einstellungsseite steht in einem Reiter.
     /// </summary>
-    public class NcDesignBereich : NcTabStripControl, NiDesignBereich, NiTabs, NiProperties, NiDesignControl
+    public class NcDesignBereich : NcTabStripControl, NiDesignBereich, NiTabs, NiProperties, NiDesignControl, NiBenachrichtigungsControl
     {
         public NcDesignBereich()
         {
@@ -50,6 +51,20 @@ namespace GalmeVio.Framework.GUI.Design
         public void OnControlAngezeigt()
         {
             SelectTab(SelectedTab);
+        }
+
+        /// <summary>
+        /// Fragt die angezeigte Seite, ob sie verlassen werden darf (und ob ihre Änderungen gespeichert werden sollen).
+        /// </summary>
+        public bool BeforeControlVerlassen()
+        {
+            return BeforeControlVerlassen(true);
+        }
+
+        public bool BeforeControlVerlassen(bool pSpeichernAbfragen)
+        {
+            NiBenachrichtigungsControl xSeite = TabControlAbrufen(SelectedTab) as NiBenachrichtigungsControl;
+            return xSeite == null || xSeite.BeforeControlVerlassen(pSpeichernAbfragen);
         }
 
         private class NcDesignTab : NiTab, NiProperty

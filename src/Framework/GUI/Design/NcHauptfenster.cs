@@ -1,9 +1,13 @@
 /*
- * The main window: the main menu with the jobs at the top, the centre area where a job's view
- * shows, and the status display at the foot. On creation it registers itself in NcEnvironment as
- * GUIForm and Design, and its menu as HauptMenue.
+ * The main window: the main menu with the jobs and the settings at the top, the centre area where
+ * a job's view or the settings pages show, and the status display at the foot. On creation it
+ * registers itself in NcEnvironment as GUIForm, Design and EinstellungenDesign, and its menu as
+ * HauptMenue. It follows the program settings: tab placement, starting minimised, and minimising
+ * to the tray.
  */
+using System;
 using System.Windows.Forms;
+using GalmeVio.Framework.Einstellungen;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.GUI.HauptMenue;
 using GalmeVio.Framework.GUI.Steuerelemente;
@@ -15,6 +19,7 @@ namespace GalmeVio.Framework.GUI.Design
         private readonly NcDesignBereich mMitte = new NcDesignBereich();
         private readonly NcStatusAnzeige mStatusAnzeige = new NcStatusAnzeige();
         private readonly NcMenueleiste mMenueleiste = new NcMenueleiste { Dock = DockStyle.Top };
+        private readonly NotifyIcon mTrayIcon = new NotifyIcon();
 
         public NcHauptfenster()
         {
@@ -28,7 +33,19 @@ namespace GalmeVio.Framework.GUI.Design
 
             NcEnvironment.GUIForm = this;
             NcEnvironment.Design = this;
+            NcEnvironment.EinstellungenDesign = this;
             NcEnvironment.HauptMenue = new NcHauptMenue(mMenueleiste);
+
+            NcItem xEinstellungen = new NcItem("Einstellungen", "Einstellungen");
+            xEinstellungen.Click += EinstellungenOnClick;
+            mMenueleiste.AddItem(xEinstellungen);
+
+            mTrayIcon.Icon = Icon;
+            mTrayIcon.Text = Text;
+            mTrayIcon.DoubleClick += (sender, e) => { Show(); WindowState = FormWindowState.Normal; mTrayIcon.Visible = false; };
+            EinstellungenUebernehmen();
+            if (NcEnvironment.ProgrammEinstellungen.MinimiertStarten)
+                WindowState = FormWindowState.Minimized;
         }
 
         public NiDesignBereich Mitte
@@ -39,6 +56,42 @@ namespace GalmeVio.Framework.GUI.Design
         public NiStatusAnzeige StatusAnzeige
         {
             get { return mStatusAnzeige; }
+        }
+
+        /// <summary>
+        /// Übernimmt die Programm-Einstellungen, die das Fenster betreffen.
+        /// </summary>
+        public void EinstellungenUebernehmen()
+        {
+            mMitte.PlatzierungReiter = NcEnvironment.ProgrammEinstellungen.PlatzierungReiter;
+        }
+
+        /// <summary>
+        /// Zeigt die Einstellungsseiten in der Mitte, sobald die angezeigte Seite verlassen werden darf.
+        /// </summary>
+        private void EinstellungenOnClick(object sender, EventArgs e)
+        {
+            if (!mMitte.BeforeControlVerlassen())
+                return;
+            mMitte.ClearAllControls();
+            NcProgrammEinstellungen.EinstellungenErzeugen();
+            NcProgrammEinstellungen.EinstellungenLaden();
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            e.Cancel = !mMitte.BeforeControlVerlassen();
+            base.OnFormClosing(e);
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            if (WindowState == FormWindowState.Minimized && NcEnvironment.ProgrammEinstellungen.MinimierungsArt == NeProgrammMinimierungsArten.Tray)
+            {
+                mTrayIcon.Visible = true;
+                Hide();
+            }
         }
     }
 }

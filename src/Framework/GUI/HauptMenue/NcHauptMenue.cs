@@ -1,8 +1,10 @@
 /*
  * The main menu's job list. Each job gets an entry named after it with its Bezeichnung as text;
- * choosing the entry shows the job's view in the centre area of NcEnvironment.Design.
+ * choosing the entry shows the job's view in the centre area of NcEnvironment.Design, once the
+ * page shown there agrees to be left (a settings page with changes asks whether to save them).
  */
 using System.Windows.Forms;
+using GalmeVio.Common.Framework.GUI;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.General.Vorgaenge;
 using GalmeVio.Framework.GUI.Design;
@@ -25,6 +27,8 @@ namespace GalmeVio.Framework.GUI.HauptMenue
             xItem.Click += (sender, e) =>
             {
                 NiDesignBereich xBereich = NcEnvironment.Design.Mitte;
+                if (xBereich is NiBenachrichtigungsControl && !((NiBenachrichtigungsControl)xBereich).BeforeControlVerlassen())
+                    return;
                 xBereich.ClearAllControls();
                 if (pView != null)
                     xBereich.Tabs.AddTab(pVorgang.Name, pVorgang.Bezeichnung).Control = pView;

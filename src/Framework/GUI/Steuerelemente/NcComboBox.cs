@@ -230,7 +230,19 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 		}
 		protected override void OnTextChanged(EventArgs e)
 		{
+			mLetzterText = Text;
 			base.OnTextChanged(e);
+		}
+		private string mLetzterText;
+		/// <summary>
+		/// Mono raises no TextChanged when the selection of a DropDownList changes; this raises it
+		/// once whenever the shown text differs from the last one reported.
+		/// </summary>
+		protected override void OnSelectedIndexChanged(EventArgs e)
+		{
+			base.OnSelectedIndexChanged(e);
+			if (Text != mLetzterText)
+				OnTextChanged(e);
 		}
 		/// <summary>
 		/// Rebuilds the items in Enum.GetValues order and selects the first one. For example, an

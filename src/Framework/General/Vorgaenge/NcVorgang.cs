@@ -10,6 +10,10 @@ namespace GalmeVio.Framework.General.Vorgaenge
         public NeVorgangsArten VorgangsArt { get; private set; }
         public NiInterface ExportInterface { get; set; }
         public NiInterface ImportInterface { get; set; }
+        public NiInterfaceItemGroup ExportInterfaceItemGroup { get; set; }
+        public NiInterfaceItemGroup ImportInterfaceItemGroup { get; set; }
+        public NiInterfaceItem ExportInterfaceItem { get; set; }
+        public NiInterfaceItem ImportInterfaceItem { get; set; }
 
         public NcVorgang(string pName, string pBezeichnung, NeVorgangsArten pVorgangsArt)
         {

@@ -13,5 +13,9 @@ namespace GalmeVio.Framework.General.Vorgaenge
         NeVorgangsArten VorgangsArt { get; }
         NiInterface ExportInterface { get; }
         NiInterface ImportInterface { get; }
+        NiInterfaceItemGroup ExportInterfaceItemGroup { get; }
+        NiInterfaceItemGroup ImportInterfaceItemGroup { get; }
+        NiInterfaceItem ExportInterfaceItem { get; }
+        NiInterfaceItem ImportInterfaceItem { get; }
     }
 }

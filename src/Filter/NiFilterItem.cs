@@ -1,0 +1,9 @@
+namespace GalmeVio.Filter
+{
+    /// <summary>
+    /// Ein Import- oder Exportfilter eines Vorgangs.
+    /// </summary>
+    public interface NiFilterItem
+    {
+    }
+}
