@@ -34,14 +34,14 @@ namespace GalmeVio.Framework.Einstellungen
         {
             cbTagesaktuell.CheckedChanged += TextChangedEventHandler;
             dgvZuordnung.CellValueChanged += CellValueChanged;
-            dgvZuordnung.UserDeletedRow += CellValueChanged;
+            dgvZuordnung.UserDeletingRow += CellValueChanged;
         }
 
         public override void EventsDeRegistrieren()
         {
             cbTagesaktuell.CheckedChanged -= TextChangedEventHandler;
             dgvZuordnung.CellValueChanged -= CellValueChanged;
-            dgvZuordnung.UserDeletedRow -= CellValueChanged;
+            dgvZuordnung.UserDeletingRow -= CellValueChanged;
         }
 
         private void CellValueChanged(object sender, EventArgs e)

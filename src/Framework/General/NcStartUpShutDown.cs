@@ -4,7 +4,8 @@ using System.Windows.Forms;
 namespace GalmeVio.Framework.General
 {
     /// <summary>
-    /// Start und Ende des Programms: Initialisieren legt das Datenverzeichnis an, Shutdown beendet
+    /// Start und Ende des Programms: Initialisieren legt das Datenverzeichnis an und richtet das
+    /// Logging ein, Shutdown beendet
     /// das Programm, auf Wunsch nach einer Meldung.
     /// </summary>
     public class NcStartUpShutDown
@@ -12,6 +13,7 @@ namespace GalmeVio.Framework.General
         public void Initialisieren()
         {
             System.IO.Directory.CreateDirectory(NcEnvironment.DatenVerzeichnis);
+            NcEnvironment.Log.Initialisieren();
         }
 
         public void Shutdown()

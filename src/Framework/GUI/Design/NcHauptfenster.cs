@@ -1,6 +1,7 @@
 /*
  * The main window: the main menu with the jobs and the settings at the top, the centre area where
- * a job's view or the settings pages show, and the status display at the foot. On creation it
+ * a job's view or the settings pages show, below it the log view, and the status display at the
+ * foot. On creation it
  * registers itself in NcEnvironment as GUIForm, Design and EinstellungenDesign, and its menu as
  * HauptMenue. It follows the program settings: tab placement, starting minimised, and minimising
  * to the tray.
@@ -11,6 +12,7 @@ using GalmeVio.Framework.Einstellungen;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.GUI.HauptMenue;
 using GalmeVio.Framework.GUI.Steuerelemente;
+using GalmeVio.Framework.GUI.Steuerelemente.LogTree;
 
 namespace GalmeVio.Framework.GUI.Design
 {
@@ -20,6 +22,7 @@ namespace GalmeVio.Framework.GUI.Design
         private readonly NcStatusAnzeige mStatusAnzeige = new NcStatusAnzeige();
         private readonly NcMenueleiste mMenueleiste = new NcMenueleiste { Dock = DockStyle.Top };
         private readonly NotifyIcon mTrayIcon = new NotifyIcon();
+        private readonly NcLogTree mLogTree = new NcLogTree { Dock = DockStyle.Bottom, Height = 150 };
 
         public NcHauptfenster()
         {
@@ -27,6 +30,8 @@ namespace GalmeVio.Framework.GUI.Design
             Size = new System.Drawing.Size(1000, 700);
             StartPosition = FormStartPosition.CenterScreen;
             Controls.Add(mMitte);
+            Controls.Add(new Splitter { Dock = DockStyle.Bottom });
+            Controls.Add(mLogTree);
             Controls.Add(mStatusAnzeige);
             Controls.Add(mMenueleiste);
             MainMenuStrip = mMenueleiste;

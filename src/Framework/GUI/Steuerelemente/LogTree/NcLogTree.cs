@@ -1,0 +1,117 @@
+/*
+ * The log view of the main window: one row per log entry (DEBUG left out) with the columns time,
+ * level and message, grouped under the run of the job that was going on when it was logged: a
+ * job's START report opens its group, its FINALLY report closes it. It shows the entries logged
+ * before it was created and then follows NcEnvironment.Log, whose events come on any thread; rows
+ * are added on the control's own thread. A click on a column header raises ColumnClicked and sorts
+ * the rows by that column, a second click on it reverses the order.
+ */
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using GalmeVio.Common.Enumerations;
+using GalmeVio.Framework.Diagnose.Logging;
+using GalmeVio.Framework.General;
+using GalmeVio.Framework.General.Vorgaenge;
+
+namespace GalmeVio.Framework.GUI.Steuerelemente.LogTree
+{
+    public class NcLogTree : ListView
+    {
+        private readonly List<NcLogTreeColumn> mSpalten = new List<NcLogTreeColumn>
+        {
+            new NcLogTreeColumn("Zeit", 130, e => e.TimeStamp.ToString("yyyy-MM-dd HH:mm:ss")),
+            new NcLogTreeColumn("Level", 60, e => e.Level.ToString()),
+            new NcLogTreeColumn("Meldung", 700, e => e.Nachricht),
+        };
+        private ListViewGroup mLaufenderVorgang;
+        private int mSortierSpalte = -1;
+        private bool mAbsteigend;
+
+        public event EventHandler<NcTreeColumnEventArgs> ColumnClicked;
+
+        public NcLogTree()
+        {
+            View = View.Details;
+            FullRowSelect = true;
+            foreach (NcLogTreeColumn xSpalte in mSpalten)
+                Columns.Add(xSpalte.Titel, xSpalte.Breite);
+            foreach (NiLoggingEintrag xEintrag in NcEnvironment.Log.LoggingEintraege.ToArray())
+                NeuerEintrag(xEintrag);
+            NcEnvironment.Log.NeuerLoggingEintragEvent += NeuerEintrag;
+            NcEnvironment.Log.NeuerLoggingVorgangEvent += NeuerVorgang;
+        }
+
+        private void NeuerEintrag(NiLoggingEintrag pEintrag)
+        {
+            if (pEintrag.Level == NeLoggingLevel.DEBUG)
+                return;
+            Ausfuehren(() =>
+            {
+                ListViewItem xZeile = new ListViewItem(mSpalten.ConvertAll(s => s.Wert(pEintrag)).ToArray(), mLaufenderVorgang);
+                xZeile.ToolTipText = pEintrag.Text;
+                Items.Add(xZeile);
+            });
+        }
+
+        private void NeuerVorgang(NiLoggingGruppe pGruppe)
+        {
+            Ausfuehren(() =>
+            {
+                if (pGruppe.Status == NeVorgangStatus.START)
+                    mLaufenderVorgang = Groups.Add(null, string.Format("{0} ({1:dd.MM.yyyy HH:mm:ss})", pGruppe.Vorgang.Bezeichnung, pGruppe.TimeStamp));
+                else if (pGruppe.Status == NeVorgangStatus.FINALLY)
+                    mLaufenderVorgang = null;
+            });
+        }
+
+        private void Ausfuehren(Action pAktion)
+        {
+            if (IsDisposed)
+                return;
+            if (InvokeRequired)
+                BeginInvoke(pAktion);
+            else
+                pAktion();
+        }
+
+        protected override void OnColumnClick(ColumnClickEventArgs e)
+        {
+            base.OnColumnClick(e);
+            if (ColumnClicked != null)
+                ColumnClicked(this, new NcTreeColumnEventArgs(mSpalten[e.Column]));
+            mAbsteigend = e.Column == mSortierSpalte && !mAbsteigend;
+            mSortierSpalte = e.Column;
+            ListViewItemSorter = new NcZeilenVergleich(e.Column, mAbsteigend);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                NcEnvironment.Log.NeuerLoggingEintragEvent -= NeuerEintrag;
+                NcEnvironment.Log.NeuerLoggingVorgangEvent -= NeuerVorgang;
+            }
+            base.Dispose(disposing);
+        }
+
+        private class NcZeilenVergleich : IComparer
+        {
+            private readonly int mSpalte;
+            private readonly bool mAbsteigend;
+
+            public NcZeilenVergleich(int pSpalte, bool pAbsteigend)
+            {
+                mSpalte = pSpalte;
+                mAbsteigend = pAbsteigend;
+            }
+
+            public int Compare(object x, object y)
+            {
+                int xErgebnis = string.Compare(((ListViewItem)x).SubItems[mSpalte].Text, ((ListViewItem)y).SubItems[mSpalte].Text, StringComparison.CurrentCulture);
+                return mAbsteigend ? -xErgebnis : xErgebnis;
+            }
+        }
+    }
+}
