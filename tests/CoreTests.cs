@@ -17,6 +17,7 @@ namespace GalmeVio.Tests
         class Pruefung : NiPruefergebnis
         {
             public NePlausibel Plausibel { get; set; }
+            public string Beschreibung { get; set; }
         }
 
         [Fact]

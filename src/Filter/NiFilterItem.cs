@@ -5,5 +5,6 @@ namespace GalmeVio.Filter
     /// </summary>
     public interface NiFilterItem
     {
+        GalmeVio.Framework.Filter.TKMaske.NiTkMaske TkMaskeErstellen();
     }
 }

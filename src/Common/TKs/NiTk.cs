@@ -9,5 +9,8 @@ namespace GalmeVio.Common.TKs
     {
         NiTk New();
         NiPlausibilitaet Plausibilitaet { get; set; }
+        NiTk OriginalTk { get; set; }
+        void Clone(ref NiTk pCloneTk);
+        NiTk MaximalesTKBestimmen(System.Object[] pTOs);
     }
 }

@@ -7,21 +7,15 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.Framework.GUI.Steuerelemente.CustomDialog;
-using GalmeVio.Common.Logging;
-using GalmeVio.Common.Logging.Gruppe;
-using GalmeVio.Common.Properties.Staffel;
 using GalmeVio.Common.TOs;
 using GalmeVio.Filter.Export;
 using GalmeVio.Filter.Import;
 using GalmeVio.Framework.General.Exceptions;
-using GalmeVio.Framework.General.NexWin32API;
 using GalmeVio.Framework.General.ThreadPool;
 using GalmeVio.Framework.General.Vorgaenge;
 using GalmeVio.Framework.GUI.Design;
-using GalmeVio.Framework.GUI.WizardNeu;
 using GalmeVio.Framework.Uebersetzungen;
 using GalmeVio.Interface;
-using GalmeVio.Interface.Schnittstellen;
 
 namespace GalmeVio.Filter.Artikel
 {

@@ -19,6 +19,8 @@ namespace GalmeVio.Framework.General
         private readonly string mPraefix;
         private readonly Dictionary<string, object> mCache = new Dictionary<string, object>();
 
+        protected NiVorgang Vorgang { get; private set; }
+
         protected NcEinstellungen(NiVorgang pVorgang)
             : this(pVorgang, string.Empty)
         {
@@ -26,6 +28,7 @@ namespace GalmeVio.Framework.General
 
         protected NcEinstellungen(NiVorgang pVorgang, string pZusatz)
         {
+            Vorgang = pVorgang;
             mPraefix = string.Format("{0}|{1}|{2}|", pVorgang.Name, pZusatz, GetType().Name);
         }
 
@@ -36,15 +39,23 @@ namespace GalmeVio.Framework.General
 
         protected T EigenschaftLaden<T>(T pVorgabe, Expression<Func<T>> pEigenschaft)
         {
-            string schluessel = mPraefix + ((MemberExpression)pEigenschaft.Body).Member.Name;
+            return (T)WertLaden(((MemberExpression)pEigenschaft.Body).Member.Name, typeof(T), pVorgabe);
+        }
+
+        /// <summary>
+        /// Liest den Wert der Eigenschaft pName vom Typ pTyp, oder pVorgabe, wenn keiner gespeichert ist.
+        /// </summary>
+        protected object WertLaden(string pName, Type pTyp, object pVorgabe)
+        {
+            string schluessel = mPraefix + pName;
             object wert;
             if (!mCache.TryGetValue(schluessel, out wert))
             {
                 string text;
-                wert = AlleWerteLesen().TryGetValue(schluessel, out text) ? Deserialisieren<T>(text) : pVorgabe;
+                wert = AlleWerteLesen().TryGetValue(schluessel, out text) ? Deserialisieren(pTyp, text) : pVorgabe;
                 mCache[schluessel] = wert;
             }
-            return (T)wert;
+            return wert;
         }
 
         protected void EigenschaftGeandert<T>(Expression<Func<T>> pEigenschaft, T pWert)
@@ -95,11 +106,11 @@ namespace GalmeVio.Framework.General
             }
         }
 
-        private static T Deserialisieren<T>(string pText)
+        private static object Deserialisieren(Type pTyp, string pText)
         {
             using (XmlReader leser = XmlReader.Create(new StringReader(pText)))
             {
-                return (T)new DataContractSerializer(typeof(T)).ReadObject(leser);
+                return new DataContractSerializer(pTyp).ReadObject(leser);
             }
         }
     }

@@ -14,7 +14,6 @@ using System.Resources;
 using System.Windows;
 using System.Windows.Forms;
 
-using GalmeVio.Common.CustomControls.DataGrid.NcDx.Xpf;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.TOs;
 using GalmeVio.Filter.Bestellungen;

@@ -7,15 +7,7 @@
 using System.Resources;
 using System.Windows.Forms;
 
-using GalmeVio.Common.Controls.Dataview;
-using GalmeVio.Common.Controls.Forms.Dataview;
-using GalmeVio.Common.Controls.Forms.NcDx;
-using GalmeVio.Common.Controls.Forms.NcDx.Xpf;
-using GalmeVio.Common.CustomControls.DataGrid.NcDx.NcDx;
-using GalmeVio.Common.CustomControls.DataGrid.NcDx.Xpf;
-using GalmeVio.Common.Enumerations.Rechteverwaltung;
 using GalmeVio.Common.TOs;
-using GalmeVio.Filter.Common.Filterkriterien;
 using GalmeVio.Filter.Export;
 using GalmeVio.Framework.Filter.Freifelder;
 using GalmeVio.Framework.General;

@@ -3,7 +3,6 @@
  * data grid to the model's Vorgang under the instance name "Artikelupdate" and does not call
  * InitializeComponent. The two buttons are created only by the parameterless constructor.
  */
-using GalmeVio.Common.Controls.Forms.Dataview;
 using GalmeVio.Common.TOs;
 using GalmeVio.Framework.Filter.Freifelder;
 using GalmeVio.Framework.General.ThreadPool;

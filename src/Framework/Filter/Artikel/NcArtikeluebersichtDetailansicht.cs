@@ -16,7 +16,6 @@ using GalmeVio.Common.TOs;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.General.Helper;
 using GalmeVio.Framework.General.Vorgaenge;
-using GalmeVio.Framework.GUI.Helper;
 using GalmeVio.Framework.GUI.Steuerelemente;
 
 namespace GalmeVio.Framework.Filter.Artikel

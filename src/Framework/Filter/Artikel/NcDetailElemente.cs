@@ -6,12 +6,10 @@
  * missing.
  */
 using GalmeVio.Common;
-using GalmeVio.Common.Helper;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.TKs;
 using GalmeVio.Common.TOs;
 using GalmeVio.Framework.General.Vorgaenge;
-using GalmeVio.Framework.Filter.Artikel.dlgArtikelPlausi;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.Filter.Plausibilitaet;
 

@@ -6,7 +6,6 @@ using System;
 using System.Windows.Forms;
 
 using GalmeVio.Common.Enumerations;
-using GalmeVio.Common.Exceptions;
 using GalmeVio.Common.TOs;
 using GalmeVio.Filter;
 using GalmeVio.Filter.Export;

@@ -16,7 +16,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using GalmeVio.Common.Framework;
-using GalmeVio.Common.Common;
 using GalmeVio.Filter;
 using GalmeVio.Filter.Import;
 using GalmeVio.Framework.Filter.TKMaske;
@@ -25,7 +24,6 @@ using GalmeVio.Framework.General.Exceptions;
 using GalmeVio.Framework.General.Vorgaenge;
 using GalmeVio.Interface;
 
-using GalmeVio.Filter.Spezielles;
 
 namespace GalmeVio.Framework.Filter.Import
 {

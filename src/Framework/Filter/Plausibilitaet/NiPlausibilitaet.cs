@@ -16,6 +16,7 @@ namespace GalmeVio.Framework.Filter.Plausibilitaet
     public interface NiPruefergebnis
     {
         NePlausibel Plausibel { get; }
+        string Beschreibung { get; }
     }
 
     public interface NiPlausibilitaet

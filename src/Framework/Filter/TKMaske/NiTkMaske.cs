@@ -5,5 +5,6 @@ namespace GalmeVio.Framework.Filter.TKMaske
     /// </summary>
     public interface NiTkMaske
     {
+        GalmeVio.Framework.General.Vorgaenge.NiVorgang Vorgang { get; }
     }
 }

@@ -185,7 +185,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
         /// Paints one row. A non-null pBackgroundColor wins over the selection colour, and a null
         /// pForegroundColor means black text.
         /// </summary>
-        protected void DrawColoredItem(DrawItemEventArgs e, Color? pBackgroundColor, Brush pForegroundColor)
+        protected void DrawColoredItem(DrawItemEventArgs e, Color? pBackgroundColor = null, Brush pForegroundColor = null)
         {
             // Übergebene Hintergrundfarbe überschreibt die des ev. selektierten Items
             if (pBackgroundColor != null)

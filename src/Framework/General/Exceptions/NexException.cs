@@ -46,4 +46,15 @@ namespace GalmeVio.Framework.General.Exceptions
         {
         }
     }
+
+    /// <summary>
+    /// Ein Argument ist ungültig.
+    /// </summary>
+    public class NexArgumentException : NexException
+    {
+        public NexArgumentException(NiVorgang pVorgang, string pText, params object[] pParameter)
+            : base(pVorgang, pText, pParameter)
+        {
+        }
+    }
 }

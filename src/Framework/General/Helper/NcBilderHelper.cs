@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using GalmeVio.Common.TOs;
 
 namespace GalmeVio.Framework.General.Helper
 {
@@ -16,6 +18,19 @@ namespace GalmeVio.Framework.General.Helper
             Bitmap bild = new Bitmap(pControl.Width, pControl.Height);
             pControl.DrawToBitmap(bild, new Rectangle(Point.Empty, pControl.Size));
             return bild;
+        }
+
+        /// <summary>
+        /// Das Bild und die weiteren Bilder eines Artikels in einer Liste, ohne leere Einträge.
+        /// </summary>
+        public static List<NiToBild> BilderListeErmitteln(NiToArtikel pArtikel)
+        {
+            List<NiToBild> bilder = new List<NiToBild>();
+            if (pArtikel.Bild != null)
+                bilder.Add(pArtikel.Bild);
+            if (pArtikel.Bilder != null)
+                bilder.AddRange(pArtikel.Bilder.FindAll(b => b != null));
+            return bilder;
         }
     }
 }

@@ -36,5 +36,20 @@ namespace GalmeVio.Framework.General.Helper
             }
             return xErgebnis.ToString();
         }
+
+        /// <summary>
+        /// Kürzt pText auf pMaximaleLaenge Zeichen. pAuslassungszeichen hängt an einen gekürzten Text
+        /// "..." an (innerhalb der Länge), pNullAlsLeer gibt für null einen leeren Text zurück.
+        /// </summary>
+        public static string TextlaengeBegrenzen(string pText, int pMaximaleLaenge, bool pAuslassungszeichen, bool pNullAlsLeer)
+        {
+            if (pText == null)
+                return pNullAlsLeer ? string.Empty : null;
+            if (pText.Length <= pMaximaleLaenge)
+                return pText;
+            if (pAuslassungszeichen && pMaximaleLaenge > 3)
+                return pText.Substring(0, pMaximaleLaenge - 3) + "...";
+            return pText.Substring(0, pMaximaleLaenge);
+        }
     }
 }

@@ -4,9 +4,7 @@
  */
 using System;
 using System.Collections.Generic;
-using GalmeVio.Filter.Artikel.Import;
 using GalmeVio.Filter;
-using GalmeVio.Framework.Interfaces;
 using GalmeVio.Framework.Filter.Import;
 using GalmeVio.Common.TOs;
 using GalmeVio.Framework.General.Vorgaenge;

@@ -14,11 +14,8 @@ using GalmeVio.Framework.General.Vorgaenge;
 using GalmeVio.Framework.Filter.Import;
 
 using GalmeVio.Framework.General;
-using GalmeVio.Common.Common;
 using GalmeVio.Common.TOs;
-using GalmeVio.Common.Framework.ToEinstellungen;
 
-using GalmeVio.Framework.Filter.Spezielles;
 
 
 namespace GalmeVio.Framework.Filter.Artikel.ImportUpdate

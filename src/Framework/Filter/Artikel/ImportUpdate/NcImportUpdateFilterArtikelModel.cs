@@ -6,18 +6,11 @@
 using System;
 using System.Collections.Generic;
 using GalmeVio.Common;
-using GalmeVio.Common.Context;
-using GalmeVio.Common.Helper;
-using GalmeVio.Common.Meldungen;
 using GalmeVio.Common.TOs;
 using GalmeVio.Filter;
 using GalmeVio.Framework.Filter.Import;
-using GalmeVio.Framework.Filter.TKMaske.Gui;
 using GalmeVio.Framework.General.Vorgaenge;
-using GalmeVio.Framework.Interfaces;
 using GalmeVio.Interface;
-using GalmeVio.Interface.Data.Orm;
-using GalmeVio.Resource;
 using GalmeVio.Framework.Filter.TKMaske;
 
 namespace GalmeVio.Framework.Filter.Artikel.ImportUpdate

@@ -19,8 +19,6 @@ using GalmeVio.Framework.General;
 using GalmeVio.Framework.General.Helper;
 using GalmeVio.Framework.Uebersetzungen;
 using GalmeVio.Common.TOs;
-using GalmeVio.Common.Filter.DatenBank;
-using GalmeVio.Common.DatenBank;
 using GalmeVio.Common;
 using GalmeVio.Common.TKs;
 using GalmeVio.Common.Enumerations;
@@ -30,7 +28,6 @@ using System.Reflection;
 using GalmeVio.Framework.Filter;
 using GalmeVio.Framework.Filter.TOs;
 using GalmeVio.Framework.Filter.Plausibilitaet;
-using GalmeVio.Framework.General.Funktionen;
 
 namespace GalmeVio.Framework.GUI.Steuerelemente.ExtendedDataGridView
 {

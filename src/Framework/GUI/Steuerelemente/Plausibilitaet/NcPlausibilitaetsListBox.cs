@@ -9,8 +9,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using GalmeVio.Common.Framework.GUI.Plausibilitaet;
 using GalmeVio.Framework.General;
+using GalmeVio.Common.Framework.GUI.Plausibilitaet;
 
 namespace GalmeVio.Framework.GUI.Steuerelemente.Plausibilitaet
 {
