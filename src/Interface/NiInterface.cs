@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using GalmeVio.Filter.Artikel;
+using GalmeVio.Filter.Bestellungen;
+
 namespace GalmeVio.Interface
 {
     /// <summary>
@@ -26,5 +30,10 @@ namespace GalmeVio.Interface
     {
         string Name { get; }
         NiInterfaceItemGroup InterfaceItemGroup { get; }
+        List<NiHersteller> Hersteller { get; }
+        List<NiLieferant> Lieferanten { get; }
+        List<NiArtikelKategorie> ArtikelKategorien { get; }
+        List<NiEinheit> Einheiten { get; }
+        List<NiSteuersatz> Steuersaetze { get; }
     }
 }

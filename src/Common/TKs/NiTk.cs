@@ -12,5 +12,6 @@ namespace GalmeVio.Common.TKs
         NiTk OriginalTk { get; set; }
         void Clone(ref NiTk pCloneTk);
         NiTk MaximalesTKBestimmen(System.Object[] pTOs);
+        void PlausibilitaetsergebnisseZuruecksetzen();
     }
 }

@@ -19,6 +19,15 @@ namespace GalmeVio.Common.TOs
         NiToBild Bild { get; set; }
         List<NiToBild> Bilder { get; set; }
         List<NiToArtikel> SlaveArtikel { get; set; }
+        List<NiToArtikelPreis> Preise { get; set; }
+        List<NiToArtikelKategorie> Kategorien { get; set; }
+        List<NiToArtikelAttribut> Attribute { get; set; }
+        List<NiToLieferant> Lieferanten { get; set; }
+        List<NiToDokument> Dokumente { get; set; }
+        NiToEinheit Einheit { get; set; }
+        NiToVerpackungsEinheit VerpackungsEinheit { get; set; }
+        NiToLieferzeit Lieferzeit { get; set; }
+        NiToStatus Status { get; set; }
         NiTkArtikel Tk { get; set; }
     }
 }

@@ -23,6 +23,7 @@ using GalmeVio.Framework.Filter.Plausibilitaet;
 using GalmeVio.Framework.Filter.TKMaske;
 using GalmeVio.Framework.Filter.TKs;
 using GalmeVio.Framework.GUI.Steuerelemente.ExtendedDataGridView;
+using GalmeVio.Framework.General;
 using GalmeVio.Framework.General.Helper;
 using GalmeVio.Framework.Uebersetzungen;
 

@@ -24,8 +24,9 @@ using GalmeVio.Framework.General.Vorgaenge;
 using GalmeVio.Framework.GUI.Design;
 using GalmeVio.Framework.GUI.HauptMenue;
 using GalmeVio.Filter.Import;
+using GalmeVio.Framework.Filter.Export.Wizard;
+using GalmeVio.Framework.GUI.WizardNeu;
 using GalmeVio.Framework.Uebersetzungen;
-using DevExpress.Xpf.Core;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.Framework.GUI.Steuerelemente.CustomDialog;
 

@@ -1,7 +1,8 @@
 /*
  * The program's images. They are drawn once on first use: the help icon is a green circle with a
  * question mark, the numbered help icons carry their number, the warning icon is a yellow
- * triangle with an exclamation mark.
+ * triangle with an exclamation mark. The tool bar icons of the data view (filter on and off,
+ * configure, select all and none) are circles with a letter or sign.
  */
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -13,9 +14,19 @@ namespace GalmeVio.Framework.Properties
         private static Bitmap mHilfeButton;
         private static readonly Bitmap[] mHilfeNummern = new Bitmap[21];
         private static Bitmap mLogWarn;
+        private static Bitmap mFilterEin;
+        private static Bitmap mFilterAus;
+        private static Bitmap mKonfigurieren;
+        private static Bitmap mAlleBalken;
+        private static Bitmap mKeineBalken;
 
         internal static Bitmap HilfeButton_16x16 { get { return mHilfeButton ?? (mHilfeButton = Symbol("?", 16, Color.FromArgb(120, 160, 40), false)); } }
         internal static Bitmap Log_Warn_24x24 { get { return mLogWarn ?? (mLogWarn = Symbol("!", 24, Color.Gold, true)); } }
+        internal static Bitmap F_ein_24x24 { get { return mFilterEin ?? (mFilterEin = Symbol("F", 24, Color.FromArgb(120, 160, 40), false)); } }
+        internal static Bitmap F_aus_24x24 { get { return mFilterAus ?? (mFilterAus = Symbol("F", 24, Color.Gray, false)); } }
+        internal static Bitmap Konf_24x24 { get { return mKonfigurieren ?? (mKonfigurieren = Symbol("K", 24, Color.FromArgb(40, 90, 160), false)); } }
+        internal static Bitmap Alle_Balken_22x22 { get { return mAlleBalken ?? (mAlleBalken = Symbol("+", 22, Color.FromArgb(120, 160, 40), false)); } }
+        internal static Bitmap Keine_Balken_22x22 { get { return mKeineBalken ?? (mKeineBalken = Symbol("-", 22, Color.Gray, false)); } }
         internal static Bitmap Hilfe1_16x16 { get { return HilfeNummer(1); } }
         internal static Bitmap Hilfe2_16x16 { get { return HilfeNummer(2); } }
         internal static Bitmap Hilfe3_16x16 { get { return HilfeNummer(3); } }

@@ -19,7 +19,6 @@ using GalmeVio.Framework.GUI.Steuerelemente;
 using GalmeVio.Framework.GUI.Steuerelemente.ExtendedDataGridView;
 using GalmeVio.Filter.Export;
 using GalmeVio.Framework.Properties;
-using Logging;
 using GalmeVio.Framework.GUI.Steuerelemente.TkMaske;
 
 namespace GalmeVio.Framework.Filter.Export

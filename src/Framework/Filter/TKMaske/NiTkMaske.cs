@@ -6,5 +6,7 @@ namespace GalmeVio.Framework.Filter.TKMaske
     public interface NiTkMaske
     {
         GalmeVio.Framework.General.Vorgaenge.NiVorgang Vorgang { get; }
+        void TKsKonfigurieren(System.Collections.Generic.List<GalmeVio.Common.TOs.NiTo> pTOs, NiTkMaske pTKMaske);
+        System.Collections.Generic.List<string> AktiveElementeAbrufen();
     }
 }

@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using GalmeVio.Filter;
+using GalmeVio.Filter.Artikel.Import;
 using GalmeVio.Framework.Filter.Import;
 using GalmeVio.Common.TOs;
 using GalmeVio.Framework.General.Vorgaenge;

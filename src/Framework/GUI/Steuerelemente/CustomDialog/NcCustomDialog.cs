@@ -28,7 +28,15 @@ namespace GalmeVio.Framework.GUI.Steuerelemente.CustomDialog
 
         public NiDialogResult ShowCustomDialog(List<NiControlDefinition> pOptionen, CustomDialogButtons pButtons, MessageBoxIcon pIcon)
         {
-            NcDialogErgebnis ergebnis = new NcDialogErgebnis();
+            return ShowCustomDialog(null, pOptionen, pButtons, pIcon, CustomDialogDefaultButton.Button1);
+        }
+
+        /// <summary>
+        /// Zeigt den Dialog über pOwner; pStandardButton ist der Knopf, den Enter auslöst.
+        /// </summary>
+        public NiDialogResult ShowCustomDialog(IWin32Window pOwner, List<NiControlDefinition> pOptionen, CustomDialogButtons pButtons, MessageBoxIcon pIcon, CustomDialogDefaultButton pStandardButton)
+        {
+            NcDialogResult ergebnis = new NcDialogResult();
             using (Form dialog = new Form())
             {
                 dialog.Text = mTitel;
@@ -55,10 +63,12 @@ namespace GalmeVio.Framework.GUI.Steuerelemente.CustomDialog
                     CustomDialogResult wert = knopfErgebnis;
                     knopf.Click += (s, e) => { ergebnis.ButtonClicked = wert; dialog.Close(); };
                     knoepfe.Controls.Add(knopf);
+                    if (knoepfe.Controls.Count == (int)pStandardButton + 1)
+                        dialog.AcceptButton = knopf;
                 }
                 inhalt.Controls.Add(knoepfe);
                 dialog.Controls.Add(inhalt);
-                dialog.ShowDialog();
+                dialog.ShowDialog(pOwner);
                 foreach (CheckBox ckx in optionen)
                 {
                     ergebnis.Optionen[ckx.Name] = ckx.Checked;
@@ -79,16 +89,17 @@ namespace GalmeVio.Framework.GUI.Steuerelemente.CustomDialog
             }
         }
 
-        private class NcDialogErgebnis : NiDialogResult
-        {
-            public CustomDialogResult ButtonClicked { get; set; }
-            public bool OhneAuswahlGeschlossen { get { return ButtonClicked == CustomDialogResult.None; } }
-            public Dictionary<string, bool> Optionen { get; private set; }
+    }
 
-            public NcDialogErgebnis()
-            {
-                Optionen = new Dictionary<string, bool>();
-            }
+    public class NcDialogResult : NiDialogResult
+    {
+        public CustomDialogResult ButtonClicked { get; set; }
+        public bool OhneAuswahlGeschlossen { get { return ButtonClicked == CustomDialogResult.None; } }
+        public Dictionary<string, bool> Optionen { get; private set; }
+
+        public NcDialogResult()
+        {
+            Optionen = new Dictionary<string, bool>();
         }
     }
 }

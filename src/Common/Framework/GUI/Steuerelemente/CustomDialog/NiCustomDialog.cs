@@ -14,6 +14,12 @@ namespace GalmeVio.Common.Framework.GUI.Steuerelemente.CustomDialog
     /// <summary>
     /// Der Knopf, mit dem ein Dialog geschlossen wurde.
     /// </summary>
+    public enum CustomDialogDefaultButton
+    {
+        Button1,
+        Button2,
+    }
+
     public enum CustomDialogResult
     {
         None,
