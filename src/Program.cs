@@ -20,7 +20,9 @@ namespace GalmeVio
             NcRechteverwaltung.Handle.Initialisieren();
             NcRechteverwaltung.Handle.PruefeLizenzSchluessel();
 
-            Application.Run(new NcHauptfenster());
+            NcHauptfenster xHauptfenster = new NcHauptfenster();
+            GalmeVio.Stubs.NcArtikelSysteme.Registrieren();
+            Application.Run(xHauptfenster);
         }
     }
 }

@@ -21,11 +21,14 @@ namespace GalmeVio.Framework.General.Helper
         }
 
         /// <summary>
-        /// Das Bild und die weiteren Bilder eines Artikels in einer Liste, ohne leere Einträge.
+        /// Das Bild und die weiteren Bilder eines Artikels in einer Liste, ohne leere Einträge; ohne
+        /// Artikel ist sie leer.
         /// </summary>
         public static List<NiToBild> BilderListeErmitteln(NiToArtikel pArtikel)
         {
             List<NiToBild> bilder = new List<NiToBild>();
+            if (pArtikel == null)
+                return bilder;
             if (pArtikel.Bild != null)
                 bilder.Add(pArtikel.Bild);
             if (pArtikel.Bilder != null)
