@@ -18,7 +18,7 @@ namespace GalmeVio.Common.Enumerations
         Enabled = 64,
         Disabled = 128,
         Gueltig = 256,
-        Valid = 512,
+        Valid = Gueltig,
         Mandatory = 1024,
         Member = 2048,
         Request = 4096,

@@ -241,6 +241,7 @@ namespace GalmeVio.Framework.Filter.TKMaske
             pToArtikel.Tk.Beschreibung = TKSetzen(this.Beschreibung, pTkMaskeProp.Beschreibung, pToArtikel.Tk.Beschreibung);
             pToArtikel.Tk.KurzBeschreibung = TKSetzen(this.KurzBeschreibung, pTkMaskeProp.KurzBeschreibung, pToArtikel.Tk.KurzBeschreibung);
             pToArtikel.Tk.ArtikelNr = TKSetzen(this.ArtikelNr, pTkMaskeProp.ArtikelNr, pToArtikel.Tk.ArtikelNr);
+            pToArtikel.Tk.EAN = TKSetzen(this.EAN, pTkMaskeProp.EAN, pToArtikel.Tk.EAN);
             pToArtikel.Tk.Nettopreis = TKSetzen(this.Standardpreis, pTkMaskeProp.Standardpreis, pToArtikel.Tk.Nettopreis);
             pToArtikel.Tk.Bruttopreis = TKSetzen(this.Standardpreis, pTkMaskeProp.Standardpreis, pToArtikel.Tk.Bruttopreis);
             pToArtikel.Tk.NettoSonderpreis = TKSetzen(this.Sonderpreise, pTkMaskeProp.Sonderpreise, pToArtikel.Tk.NettoSonderpreis);
