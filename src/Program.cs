@@ -22,6 +22,7 @@ namespace GalmeVio
 
             NcHauptfenster xHauptfenster = new NcHauptfenster();
             GalmeVio.Stubs.NcArtikelSysteme.Registrieren();
+            GalmeVio.Stubs.NcKundenSysteme.Registrieren();
             Application.Run(xHauptfenster);
         }
     }

@@ -6,8 +6,6 @@
  */
 using System.Collections.Generic;
 using GalmeVio.Framework.General.Vorgaenge;
-using GalmeVio.Framework.Persistenz.Daten;
-using GalmeVio.Framework.Persistenz.Datenhaltung;
 using GalmeVio.Common.TOs;
 
 namespace GalmeVio.Filter.Kunden.Export

@@ -8,25 +8,16 @@
 using System;
 using System.Collections.Generic;
 
-using GalmeVio.Framework.Persistenz.Daten;
-using GalmeVio.Framework.Common.UI;
 using GalmeVio.Framework.General;
-using GalmeVio.Common.Schluessel;
 using GalmeVio.Framework.Filter.Export;
-using GalmeVio.Common.Interaktion;
 using System.Windows.Forms;
-using GalmeVio.Framework.GUI.Steuerelemente.Buttons;
 using GalmeVio.Framework.GUI.Steuerelemente.ExtendedDataGridView;
 using GalmeVio.Framework.General.ThreadPool;
 using GalmeVio.Framework.Diagnose.Logging;
 using GalmeVio.Filter;
-using GalmeVio.Common.Structs;
 using GalmeVio.Framework.General.Vorgaenge;
-using GalmeVio.Framework.GUI.Steuerelemente.DataGridView;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.TOs;
-using GalmeVio.Filter.Common.Export;
-using GalmeVio.Framework.Common.Export;
 
 namespace GalmeVio.Filter.Kunden.Export
 {
@@ -53,6 +44,11 @@ namespace GalmeVio.Filter.Kunden.Export
 			this.dgvDaten.VorgangInstanz = "Kundenexport";
         }
 
+        public NcExportFilterKundenView() : base()
+        {
+            InitializeComponent();
+        }
+
         private void buttonKundenAbfragen_Click(object sender, EventArgs e)
 		{
 			// Old rows are dropped before a new fetch starts.
@@ -65,6 +61,8 @@ namespace GalmeVio.Filter.Kunden.Export
 
 		private void buttonKundenUebertragen_Click(object sender, EventArgs e)
 		{
+			if (this.dgvDaten.DataSource == null)
+				return;
 			// Collects the record objects behind the grid's rows for the transfer.
 			List<NiToKunde> lKundenTos
 				 =

@@ -10,7 +10,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GalmeVio.Common.Interaktion;
 using GalmeVio.Framework.Diagnose.Logging;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.General.Exceptions;

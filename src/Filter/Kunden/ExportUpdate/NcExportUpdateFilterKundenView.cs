@@ -10,14 +10,10 @@ using System.Collections.Generic;
 using GalmeVio.Framework.Filter.Export;
 using System.Windows.Forms;
 using GalmeVio.Framework.General;
-using GalmeVio.Common.Schluessel;
-using GalmeVio.Framework.GUI.Steuerelemente.Buttons;
 using GalmeVio.Framework.GUI.Steuerelemente.ExtendedDataGridView;
 using GalmeVio.Framework.General.ThreadPool;
-using GalmeVio.Common.Interaktion;
 using GalmeVio.Filter;
 using GalmeVio.Framework.General.Vorgaenge;
-using GalmeVio.Framework.GUI.Steuerelemente.DataGridView;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.TOs;
 

@@ -1,0 +1,9 @@
+namespace GalmeVio.Filter.Kunden.Export
+{
+    /// <summary>
+    /// Exportfilter, der Kunden aus dem Quellsystem holt.
+    /// </summary>
+    public interface NiKundenExportFilter : NiExportFilterItem
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GalmeVio.Filter.Kunden.ExportUpdate
+{
+    /// <summary>
+    /// Exportfilter, der Kunden für eine Aktualisierung im Zielsystem holt.
+    /// </summary>
+    public interface NiKundenExportUpdateFilter : NiExportFilterItem
+    {
+    }
+}
