@@ -160,6 +160,9 @@ namespace GalmeVio.Stubs
         public List<NiArtikelKategorie> ArtikelKategorien { get { return new List<NiArtikelKategorie>(); } }
         public List<NiEinheit> Einheiten { get { return new List<NiEinheit>(); } }
         public List<NiSteuersatz> Steuersaetze { get { return new List<NiSteuersatz>(); } }
+        public List<NiVersandart> Versandarten { get { return new List<NiVersandart>(); } }
+        public List<NiZahlungsart> Zahlungsarten { get { return new List<NiZahlungsart>(); } }
+        public List<GalmeVio.Filter.Kunden.NiKundenGruppe> KundenGruppen { get { return new List<GalmeVio.Filter.Kunden.NiKundenGruppe>(); } }
     }
 
     public class NcQuelleArtikelExportController : NcExportFilterArtikelController

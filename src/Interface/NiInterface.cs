@@ -35,5 +35,8 @@ namespace GalmeVio.Interface
         List<NiArtikelKategorie> ArtikelKategorien { get; }
         List<NiEinheit> Einheiten { get; }
         List<NiSteuersatz> Steuersaetze { get; }
+        List<NiVersandart> Versandarten { get; }
+        List<NiZahlungsart> Zahlungsarten { get; }
+        List<GalmeVio.Filter.Kunden.NiKundenGruppe> KundenGruppen { get; }
     }
 }

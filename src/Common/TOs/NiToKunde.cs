@@ -9,6 +9,7 @@ namespace GalmeVio.Common.TOs
     {
         NiToAdresse KundenAdresse { get; set; }
         Dictionary<NeAdressTyp, NiToAdresse> StandardAdressen { get; set; }
+        NiToBankverbindung Bankverbindung { get; set; }
         NiTkKunde Tk { get; set; }
     }
 }

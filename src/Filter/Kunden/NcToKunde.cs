@@ -19,6 +19,9 @@ namespace GalmeVio.Filter.Kunden
         [NaInnerToInformation("Standardadressen")]
         public Dictionary<NeAdressTyp, NiToAdresse> StandardAdressen { get; set; }
 
+        [NaInnerToInformation("Bankverbindung")]
+        public NiToBankverbindung Bankverbindung { get; set; }
+
         public NiTkKunde Tk { get; set; }
 
         public NcToKunde()

@@ -22,7 +22,6 @@ using GalmeVio.Common.TOs;
 using GalmeVio.Filter.Bestellungen;
 using GalmeVio.Filter.Kunden;
 using GalmeVio.Filter.Artikel;
-using GalmeVio.Framework.GUI.Events.Datasource;
 
 namespace GalmeVio.Framework.Filter.Bestellungen
 {

@@ -33,7 +33,7 @@ namespace GalmeVio.Framework.General.ThreadPool
             mAnzahlThreads = pAnzahlThreads;
         }
 
-        public NiTask QueTask(string pName, Func<object, object> pMethode, object pParameter, NeTaskPrioritaet pPrioritaet = NeTaskPrioritaet.kLazy)
+        public NiTask QueTask(string pName, Func<object, object> pMethode, object pParameter = null, NeTaskPrioritaet pPrioritaet = NeTaskPrioritaet.kLazy)
         {
             NcTask task = new NcTask(pName, pMethode, pParameter, pPrioritaet);
             lock (mWarteschlange)
@@ -77,7 +77,7 @@ namespace GalmeVio.Framework.General.ThreadPool
                 get { return mBeendet; }
             }
 
-            public NcTask(string pName, Func<object, object> pMethode, object pParameter, NeTaskPrioritaet pPrioritaet = NeTaskPrioritaet.kLazy)
+            public NcTask(string pName, Func<object, object> pMethode, object pParameter = null, NeTaskPrioritaet pPrioritaet = NeTaskPrioritaet.kLazy)
             {
                 Name = pName;
                 mMethode = pMethode;

@@ -7,6 +7,6 @@ namespace GalmeVio.Framework.General.ThreadPool
     /// </summary>
     public interface NiTaskGroup
     {
-        NiTask QueTask(string pName, Func<object, object> pMethode, object pParameter, NeTaskPrioritaet pPrioritaet = NeTaskPrioritaet.kLazy);
+        NiTask QueTask(string pName, Func<object, object> pMethode, object pParameter = null, NeTaskPrioritaet pPrioritaet = NeTaskPrioritaet.kLazy);
     }
 }

@@ -19,8 +19,8 @@ using GalmeVio.Framework.General.ThreadPool;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.TOs;
 using GalmeVio.Framework.Uebersetzungen;
-using GalmeVio.Filter.Export;
 using GalmeVio.Filter.Bestellungen.ExportUpdate;
+using GalmeVio.Filter.Export;
 
 namespace GalmeVio.Framework.Filter.Bestellungen.ExportUpdate
 {

@@ -6,7 +6,7 @@ using GalmeVio.Framework.Filter.TKs;
 using GalmeVio.Framework.Filter.TOs;
 using GalmeVio.Framework.General.Attribute;
 
-namespace GalmeVio.Filter
+namespace GalmeVio.Filter.Kunden
 {
     /// <summary>
     /// Container-Objekt für eine Adresse

@@ -1,0 +1,38 @@
+using System;
+using GalmeVio.Common.TKs;
+using GalmeVio.Common.TOs;
+using GalmeVio.Framework.Filter.TKs;
+using GalmeVio.Framework.Filter.TOs;
+using GalmeVio.Framework.General.Attribute;
+
+namespace GalmeVio.Filter.Bestellungen
+{
+    public class NcToGebuehr : NcTo, NiToGebuehr
+    {
+        [NaFeldInformation(false)]
+        public String Name { get; set; }
+
+        [NaFeldInformation("Gebühr", 0)]
+        public String Bezeichnung { get; set; }
+
+        [NaFeldInformation("Beschreibung", 1)]
+        public String Beschreibung { get; set; }
+
+        [NaFeldInformation("Steuersatz", 2)]
+        public Double Steuersatz { get; set; }
+
+        [NaFeldInformation("Brutto", 3)]
+        public Double GebuehrBrutto { get; set; }
+
+        [NaFeldInformation("Netto", 4)]
+        public Double GebuehrNetto { get; set; }
+
+        public NiTkGebuehr Tk { get; set; }
+
+        public NcToGebuehr()
+            : base()
+        {
+            Tk = new NcTkGebuehr();
+        }
+    }
+}
