@@ -23,6 +23,7 @@ namespace GalmeVio
             NcHauptfenster xHauptfenster = new NcHauptfenster();
             GalmeVio.Stubs.NcArtikelSysteme.Registrieren();
             GalmeVio.Stubs.NcKundenSysteme.Registrieren();
+            GalmeVio.Stubs.NcBestellungenSysteme.Registrieren();
             Application.Run(xHauptfenster);
         }
     }

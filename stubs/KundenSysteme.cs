@@ -201,7 +201,7 @@ namespace GalmeVio.Stubs
 
         protected override void Initialisierung()
         {
-            Model = new NcZielKundenModel(Vorgang, this, ExportFilter);
+            Model = new NcZielModel(Vorgang, this, ExportFilter);
             base.Initialisierung();
         }
 
@@ -221,7 +221,7 @@ namespace GalmeVio.Stubs
 
         protected override void Initialisierung()
         {
-            Model = new NcZielKundenModel(Vorgang, this, ExportFilter);
+            Model = new NcZielModel(Vorgang, this, ExportFilter);
             base.Initialisierung();
         }
 
@@ -232,11 +232,11 @@ namespace GalmeVio.Stubs
     }
 
     /// <summary>
-    /// Das Model beider Kunden-Importfilter; Kunden haben keine Transfermaske.
+    /// Das Model der Importfilter für Kunden und Bestellungen, die keine Transfermaske haben.
     /// </summary>
-    public class NcZielKundenModel : NcImportFilterModel
+    public class NcZielModel : NcImportFilterModel
     {
-        public NcZielKundenModel(NiVorgang pVorgang, NiFilterItem pImportFilter, NiFilterItem pExportFilter)
+        public NcZielModel(NiVorgang pVorgang, NiFilterItem pImportFilter, NiFilterItem pExportFilter)
             : base(pVorgang, pImportFilter, pExportFilter)
         {
         }

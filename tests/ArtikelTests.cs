@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.TOs;
 using GalmeVio.Filter.Artikel;
@@ -11,7 +9,6 @@ using GalmeVio.Framework.Filter.TKMaske;
 using GalmeVio.Framework.General.Exceptions;
 using GalmeVio.Framework.General.Vorgaenge;
 using GalmeVio.Framework.GUI.Design;
-using GalmeVio.Framework.Programmsteuerung.Rechteverwaltung;
 using GalmeVio.Stubs;
 using Xunit;
 
@@ -19,44 +16,24 @@ namespace GalmeVio.Tests
 {
     public class ArtikelTests
     {
-        private static void Warten(NcQuelleArtikelExportController pExport)
-        {
-            Assert.True(SpinWait.SpinUntil(() => pExport.Task != null && pExport.Task.Beendet, 10000));
-        }
-
         [Fact]
         public void ArtikelexportHoltArtikelUndSchreibtDieGewaehltenPlausiblenInsZiel()
         {
-            // Hinter der Lizenzprüfung: eine Vollversion, die allein der Test einsetzt.
-            FieldInfo kunde = typeof(NcRechteverwaltung).GetField("mKunde", BindingFlags.NonPublic | BindingFlags.Instance);
-            NcKunde vollversion = new NcKunde();
-            typeof(NcKunde).GetProperty("LizenzTyp").SetValue(vollversion, NeLizenzTyp.Vollversion, null);
-            kunde.SetValue(NcRechteverwaltung.Handle, vollversion);
             File.Delete(NcArtikelSysteme.ZielDatei);
-            try
+            using (Vorgaenge.Vollversion())
             {
                 using (new NcHauptfenster())
                 {
                     NiVorgang vorgang = NcArtikelSysteme.VorgangErstellen("ArtikelTest", "Artikeltest");
                     NcQuelleArtikelExportController export = new NcQuelleArtikelExportController(vorgang, false);
                     new NcZielArtikelImportController(vorgang, export);
-                    List<NiToArtikel> abgerufen = null;
-                    ((NcQuelleArtikelExportModel)typeof(NcQuelleArtikelExportController).GetProperty("Model", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(export, null))
-                        .ArtikelAbgerufenEvent += a => abgerufen = a;
-
-                    export.ArtikelAbrufen(new Dictionary<string, string>());
-                    Warten(export);
+                    List<NiToArtikel> abgerufen = Vorgaenge.Ausfuehren<NiToArtikel>(export, "ArtikelAbrufen", new Dictionary<string, string>(), "ArtikelAbgerufenEvent");
                     Assert.Equal(4, abgerufen.Count);
                     Assert.Equal(new[] { "A-300" }, abgerufen.Where(a => a.Tk.Plausibilitaet.Pruefergebnisse.Any()).Select(a => a.ArtikelNr));
 
-                    export.ArtikelUebertragen(abgerufen.Take(3).ToList());
-                    Warten(export);
+                    Vorgaenge.Ausfuehren<NiToArtikel>(export, "ArtikelUebertragen", abgerufen.Take(3).ToList(), "ArtikelAbgerufenEvent");
                     Assert.Equal(new[] { "A-100;Wanderhose;4001234567890;49.9;neu", "A-200;Regenjacke;4001234567891;89;neu" }, File.ReadAllLines(NcArtikelSysteme.ZielDatei));
                 }
-            }
-            finally
-            {
-                kunde.SetValue(NcRechteverwaltung.Handle, null);
             }
         }
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.TOs;
 using GalmeVio.Filter.Export;
@@ -18,16 +16,7 @@ namespace GalmeVio.Tests
     {
         private static List<NiToKunde> Ausfuehren(NcExportFilterController pExport, string pMethode, object pArgument)
         {
-            List<NiToKunde> xAbgerufen = null;
-            object xModel = typeof(NcExportFilterController).GetProperty("Model", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pExport, null);
-            EventInfo xEreignis = xModel.GetType().GetEvent("KundenAbgerufenEvent");
-            Action<List<NiToKunde>> xMerken = k => xAbgerufen = k;
-            Delegate xHandler = Delegate.CreateDelegate(xEreignis.EventHandlerType, xMerken.Target, xMerken.Method);
-            xEreignis.AddEventHandler(xModel, xHandler);
-            pExport.GetType().GetMethod(pMethode, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pExport, new[] { pArgument });
-            Assert.True(SpinWait.SpinUntil(() => pExport.Task != null && pExport.Task.Beendet, 10000));
-            xEreignis.RemoveEventHandler(xModel, xHandler);
-            return xAbgerufen;
+            return Vorgaenge.Ausfuehren<NiToKunde>(pExport, pMethode, pArgument, "KundenAbgerufenEvent");
         }
 
         [Fact]

@@ -3,7 +3,8 @@ using System;
 namespace GalmeVio.Common.Enumerations
 {
     /// <summary>
-    /// Zustand eines Feldes einer Transferklasse; die Werte lassen sich kombinieren.
+    /// Zustand eines Feldes einer Transferklasse; die Werte lassen sich kombinieren. Gleichbedeutend
+    /// sind Valid und Gueltig, Request (angefordert) und Visible, Mandatory (ausgewählt) und Selektiert.
     /// </summary>
     [Flags]
     public enum NeToMemberStatus
@@ -19,9 +20,9 @@ namespace GalmeVio.Common.Enumerations
         Disabled = 128,
         Gueltig = 256,
         Valid = Gueltig,
-        Mandatory = 1024,
+        Mandatory = Selektiert,
         Member = 2048,
-        Request = 4096,
+        Request = Visible,
         Ja = 8192
     }
 }

@@ -18,6 +18,9 @@ namespace GalmeVio.Framework.Filter.Bestellungen
 
         public NcAuftragsuebersichtDetailansicht()
         {
+            mTabelle.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
+            mTabelle.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
+            Dock = DockStyle.Fill;
             Controls.Add(mTabelle);
         }
 

@@ -20,7 +20,7 @@ namespace GalmeVio.Framework.GUI.Design
     {
         private readonly NcDesignBereich mMitte = new NcDesignBereich();
         private readonly NcStatusAnzeige mStatusAnzeige = new NcStatusAnzeige();
-        private readonly NcMenueleiste mMenueleiste = new NcMenueleiste { Dock = DockStyle.Top };
+        private readonly NcMenueleiste mMenueleiste = new NcMenueleiste { Dock = DockStyle.Top, LayoutStyle = ToolStripLayoutStyle.Flow };
         private readonly NotifyIcon mTrayIcon = new NotifyIcon();
         private readonly NcLogTree mLogTree = new NcLogTree { Dock = DockStyle.Bottom, Height = 150 };
 

@@ -472,7 +472,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente.ExtendedDataGridView
         }
 
         /// <summary>
-        /// Each public TK property of type NeToMemberStatus whose value is Visible, Request or Mandatory
+        /// Each public TK property of type NeToMemberStatus whose value is Request or Mandatory
         /// becomes a field named after that property. TkName is the TK type name with "NcTk"
         /// removed, so a type NcTkArtikel gives "Artikel". A label comes from
         /// NaFeldInformation.AngezeigterName on the TO property with the same name, if that
@@ -497,7 +497,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente.ExtendedDataGridView
                 if (tmpTKPropertyInfo.PropertyType == typeof(NeToMemberStatus))
                 {
                     NeToMemberStatus tmpStatus = (NeToMemberStatus)tmpTKPropertyInfo.GetValue(pConfigTK, null);
-                    if (tmpStatus == NeToMemberStatus.Visible || tmpStatus == NeToMemberStatus.Request || tmpStatus == NeToMemberStatus.Mandatory)
+                    if (tmpStatus == NeToMemberStatus.Request || tmpStatus == NeToMemberStatus.Mandatory)
                     {
                         tmpFeld.Feldname = tmpTKPropertyInfo.Name;
 
