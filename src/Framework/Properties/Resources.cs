@@ -2,7 +2,7 @@
  * The program's images. They are drawn once on first use: the help icon is a green circle with a
  * question mark, the numbered help icons carry their number, the warning icon is a yellow
  * triangle with an exclamation mark. The tool bar icons of the data view (filter on and off,
- * configure, select all and none) are circles with a letter or sign.
+ * configure, select all and none, assign and unassign) are circles with a letter or sign.
  */
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -19,6 +19,8 @@ namespace GalmeVio.Framework.Properties
         private static Bitmap mKonfigurieren;
         private static Bitmap mAlleBalken;
         private static Bitmap mKeineBalken;
+        private static Bitmap mZuordnen;
+        private static Bitmap mZuordnungAufheben;
 
         internal static Bitmap HilfeButton_16x16 { get { return mHilfeButton ?? (mHilfeButton = Symbol("?", 16, Color.FromArgb(120, 160, 40), false)); } }
         internal static Bitmap Log_Warn_24x24 { get { return mLogWarn ?? (mLogWarn = Symbol("!", 24, Color.Gold, true)); } }
@@ -27,6 +29,8 @@ namespace GalmeVio.Framework.Properties
         internal static Bitmap Konf_24x24 { get { return mKonfigurieren ?? (mKonfigurieren = Symbol("K", 24, Color.FromArgb(40, 90, 160), false)); } }
         internal static Bitmap Alle_Balken_22x22 { get { return mAlleBalken ?? (mAlleBalken = Symbol("+", 22, Color.FromArgb(120, 160, 40), false)); } }
         internal static Bitmap Keine_Balken_22x22 { get { return mKeineBalken ?? (mKeineBalken = Symbol("-", 22, Color.Gray, false)); } }
+        internal static Bitmap Buch_z_16x16 { get { return mZuordnen ?? (mZuordnen = Symbol(">", 16, Color.FromArgb(120, 160, 40), false)); } }
+        internal static Bitmap Z_auf_16x16 { get { return mZuordnungAufheben ?? (mZuordnungAufheben = Symbol("<", 16, Color.Gray, false)); } }
         internal static Bitmap Hilfe1_16x16 { get { return HilfeNummer(1); } }
         internal static Bitmap Hilfe2_16x16 { get { return HilfeNummer(2); } }
         internal static Bitmap Hilfe3_16x16 { get { return HilfeNummer(3); } }

@@ -7,36 +7,25 @@
  * end the view's status display; transfer hands the list to BuchungenImportieren, which imports,
  * logs and calls an overridable post-processing hook.
  */
+using GalmeVio.Filter.Buchungen.Export;
+using GalmeVio.Filter.Buchungen.Import;
 using System.Windows.Forms;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.TOs;
-using GalmeVio.Filter.Buchungen.Export;
-using GalmeVio.Filter.Buchungen.Import;
 using GalmeVio.Filter.Export;
 using GalmeVio.Filter.Import;
-using GalmeVio.Filter.Interface.Export;
-using GalmeVio.Filter.Interface.Import;
 using GalmeVio.Framework.Diagnose.Logging;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.General.Exceptions;
 using GalmeVio.Framework.General.ThreadPool;
 using GalmeVio.Framework.GUI;
 using GalmeVio.Framework.Uebersetzungen;
-using GalmeVio.Common.Interfaces;
-using GalmeVio.Framework.Werkzeuge;
-using GalmeVio.Framework.GUI.Filter;
-using GalmeVio.Filter.Buchungen.Freifelder;
 using GalmeVio.Framework.Filter.Freifelder;
-using GalmeVio.Framework.Filter.Export.Bestellungen;
-using GalmeVio.Common.TOs.Core.Tables;
-using GalmeVio.Framework.General.Transaction;
-using GalmeVio.Framework.DatenInterface.Interface;
 using System.Linq;
 using GalmeVio.Framework.General.Vorgaenge;
-using GalmeVio.Common.Core;
 using GalmeVio.Framework.GUI.Steuerelemente;
 using System.Threading;
 namespace GalmeVio.Framework.Filter.Export.Buchungen

@@ -19,16 +19,10 @@ using GalmeVio.Framework.General.Exceptions;
 using GalmeVio.Framework.General.ThreadPool;
 using GalmeVio.Framework.Uebersetzungen;
 using GalmeVio.Common.Enumerations;
-using GalmeVio.Filter.Buchungen.Freifelder;
-using GalmeVio.Framework.Filter.Export.Bestellungen;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.Filter.Freifelder;
 using GalmeVio.Filter.Export;
-using GalmeVio.Framework.General.Transaction;
-using GalmeVio.Framework.DatenInterface.Interface;
-using GalmeVio.Common.TOs.Core.Tables;
 using GalmeVio.Framework.General.Vorgaenge;
-using GalmeVio.Common.Core;
 namespace GalmeVio.Framework.Filter.Export.Buchungen
 {
     /// <summary>

@@ -4,15 +4,14 @@
  * NcBuchungenImportFilterModel. With a model of any other type the cast yields null, and the call
  * throws NullReferenceException.
  */
+using GalmeVio.Filter.Buchungen.Export;
+using GalmeVio.Filter.Buchungen.Import;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
 using GalmeVio.Common.TOs;
 using GalmeVio.Framework.General.Vorgaenge;
 using GalmeVio.Filter.Export;
-using GalmeVio.Filter.Import.Buchungen;
-using GalmeVio.Filter.Buchungen.Import;
-using GalmeVio.Filter.Buchungen.Export;
 
 namespace GalmeVio.Framework.Filter.Import.Buchungen
 {

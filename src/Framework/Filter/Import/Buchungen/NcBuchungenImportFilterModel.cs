@@ -6,6 +6,8 @@
  * matches of a given pattern. Manually set transaction and order numbers are then appended.
  * BuchungZuordnenStarten hands bookings by reference to any subscribed view.
  */
+using GalmeVio.Filter.Buchungen.Export;
+using GalmeVio.Filter.Buchungen.Import;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,8 +19,6 @@ using GalmeVio.Filter.Import;
 using GalmeVio.Common.TOs;
 using GalmeVio.Framework.GUI.Steuerelemente;
 using GalmeVio.Framework.General.Vorgaenge;
-using GalmeVio.Filter.Buchungen.Import;
-using GalmeVio.Filter.Buchungen.Export;
 using GalmeVio.Common.Enumerations;
 
 
