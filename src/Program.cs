@@ -24,6 +24,7 @@ namespace GalmeVio
             GalmeVio.Stubs.NcArtikelSysteme.Registrieren();
             GalmeVio.Stubs.NcKundenSysteme.Registrieren();
             GalmeVio.Stubs.NcBestellungenSysteme.Registrieren();
+            GalmeVio.Stubs.NcBuchungenSysteme.Registrieren();
             Application.Run(xHauptfenster);
         }
     }

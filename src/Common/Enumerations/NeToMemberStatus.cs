@@ -4,7 +4,8 @@ namespace GalmeVio.Common.Enumerations
 {
     /// <summary>
     /// Zustand eines Feldes einer Transferklasse; die Werte lassen sich kombinieren. Gleichbedeutend
-    /// sind Valid und Gueltig, Request (angefordert) und Visible, Mandatory (ausgewählt) und Selektiert.
+    /// sind Valid und Gueltig, Request (angefordert) und Visible, Mandatory (ausgewählt) und Selektiert,
+    /// Member (als Spalte gezeigt) und Gefuellt.
     /// </summary>
     [Flags]
     public enum NeToMemberStatus
@@ -21,7 +22,7 @@ namespace GalmeVio.Common.Enumerations
         Gueltig = 256,
         Valid = Gueltig,
         Mandatory = Selektiert,
-        Member = 2048,
+        Member = Gefuellt,
         Request = Visible,
         Ja = 8192
     }
