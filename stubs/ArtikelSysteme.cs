@@ -6,7 +6,7 @@
  * through, to Ziel/Artikel.csv in the data folder and answers whether an article number is
  * already there. They are the concrete subclasses of the abstract export and import filters;
  * Registrieren creates the article export job and the article update job, joins each export
- * filter to its import filter and so puts both jobs into the main menu.
+ * filter to its import filter and so puts both jobs into the main menu and into the automation.
  */
 using System;
 using System.Collections.Generic;
@@ -20,8 +20,11 @@ using GalmeVio.Filter.Artikel;
 using GalmeVio.Filter.Artikel.Export;
 using GalmeVio.Filter.Artikel.ExportUpdate;
 using GalmeVio.Filter.Bestellungen;
+using GalmeVio.Filter.Export;
 using GalmeVio.Framework.Filter.Artikel.Import;
 using GalmeVio.Framework.Filter.Artikel.ImportUpdate;
+using GalmeVio.Framework.Filter.Automatisierung;
+using GalmeVio.Framework.Filter.Export;
 using GalmeVio.Framework.Filter.Plausibilitaet;
 using GalmeVio.Framework.Filter.TKMaske;
 using GalmeVio.Framework.General;
@@ -50,10 +53,31 @@ namespace GalmeVio.Stubs
         /// </summary>
         public static void Registrieren()
         {
-            NcVorgang xExport = VorgangErstellen("ArtikelExport", "Artikel exportieren");
-            new NcZielArtikelImportController(xExport, new NcQuelleArtikelExportController(xExport, false));
-            NcVorgang xUpdate = VorgangErstellen("ArtikelUpdate", "Artikel aktualisieren");
-            new NcZielArtikelImportUpdateController(xUpdate, new NcQuelleArtikelExportUpdateController(xUpdate, false));
+            VorgangAnlegen(VorgangErstellen("ArtikelExport", "Artikel exportieren"), (v, a) =>
+            {
+                NcQuelleArtikelExportController xExport = new NcQuelleArtikelExportController(v, a);
+                new NcZielArtikelImportController(v, xExport);
+                return xExport;
+            });
+            VorgangAnlegen(VorgangErstellen("ArtikelUpdate", "Artikel aktualisieren"), (v, a) =>
+            {
+                NcQuelleArtikelExportUpdateController xExport = new NcQuelleArtikelExportUpdateController(v, a);
+                new NcZielArtikelImportUpdateController(v, xExport);
+                return xExport;
+            });
+        }
+
+        /// <summary>
+        /// Legt den Vorgang mit pErstellen für das Hauptmenü an und nimmt ihn in die Automatisierung
+        /// auf, die ihn mit pErstellen automatisiert erzeugt.
+        /// </summary>
+        public static void VorgangAnlegen(NiVorgang pVorgang, NdNeuenExportFilterErstellen pErstellen)
+        {
+            pErstellen(pVorgang, false);
+            NcAutomatisierungsModel.Handle.VorgangHinzufuegen(pVorgang, new NcExportFilter
+            {
+                VorgangsArt = pVorgang.VorgangsArt, Filtername = pVorgang.Bezeichnung, ExportFilterErstellenDelegate = pErstellen,
+            });
         }
 
         public static NcVorgang VorgangErstellen(string pName, string pBezeichnung)

@@ -47,10 +47,18 @@ namespace GalmeVio.Stubs
         /// </summary>
         public static void Registrieren()
         {
-            NcVorgang xExport = VorgangErstellen("BestellungenExport", "Bestellungen exportieren");
-            new NcZielBestellungenImportController(xExport, new NcQuelleBestellungenExportController(xExport, false));
-            NcVorgang xUpdate = VorgangErstellen("BestellungenUpdate", "Bestellungen aktualisieren");
-            new NcZielBestellungenImportUpdateController(xUpdate, new NcQuelleBestellungenExportUpdateController(xUpdate, false));
+            NcArtikelSysteme.VorgangAnlegen(VorgangErstellen("BestellungenExport", "Bestellungen exportieren"), (v, a) =>
+            {
+                NcQuelleBestellungenExportController xExport = new NcQuelleBestellungenExportController(v, a);
+                new NcZielBestellungenImportController(v, xExport);
+                return xExport;
+            });
+            NcArtikelSysteme.VorgangAnlegen(VorgangErstellen("BestellungenUpdate", "Bestellungen aktualisieren"), (v, a) =>
+            {
+                NcQuelleBestellungenExportUpdateController xExport = new NcQuelleBestellungenExportUpdateController(v, a);
+                new NcZielBestellungenImportUpdateController(v, xExport);
+                return xExport;
+            });
         }
 
         public static NcVorgang VorgangErstellen(string pName, string pBezeichnung)

@@ -43,10 +43,18 @@ namespace GalmeVio.Stubs
         /// </summary>
         public static void Registrieren()
         {
-            NcVorgang xExport = VorgangErstellen("KundenExport", "Kunden exportieren");
-            new NcZielKundenImportController(xExport, new NcQuelleKundenExportController(xExport, false));
-            NcVorgang xUpdate = VorgangErstellen("KundenUpdate", "Kunden aktualisieren");
-            new NcZielKundenImportUpdateController(xUpdate, new NcQuelleKundenExportUpdateController(xUpdate, false));
+            NcArtikelSysteme.VorgangAnlegen(VorgangErstellen("KundenExport", "Kunden exportieren"), (v, a) =>
+            {
+                NcQuelleKundenExportController xExport = new NcQuelleKundenExportController(v, a);
+                new NcZielKundenImportController(v, xExport);
+                return xExport;
+            });
+            NcArtikelSysteme.VorgangAnlegen(VorgangErstellen("KundenUpdate", "Kunden aktualisieren"), (v, a) =>
+            {
+                NcQuelleKundenExportUpdateController xExport = new NcQuelleKundenExportUpdateController(v, a);
+                new NcZielKundenImportUpdateController(v, xExport);
+                return xExport;
+            });
         }
 
         public static NcVorgang VorgangErstellen(string pName, string pBezeichnung)

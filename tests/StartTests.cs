@@ -36,13 +36,13 @@ namespace GalmeVio.Tests
                 Panel ansicht = new Panel();
                 NcEnvironment.HauptMenue.AddVorgang(vorgang, ansicht);
                 leiste.AddItem(new NcItem("Gesperrt") { RechteVerwaltung = "Gesperrt" });
-                Assert.Equal(new[] { "Einstellungen", "Artikel exportieren" }, leiste.Items.Cast<ToolStripItem>().Select(i => i.Text));
+                Assert.Equal(new[] { "Einstellungen", "Automatisierung", "Artikel exportieren" }, leiste.Items.Cast<ToolStripItem>().Select(i => i.Text));
 
-                leiste.Items[1].PerformClick();
+                leiste.Items[2].PerformClick();
                 Assert.Same(ansicht, ((NcTabStripControl)fenster.Mitte).TabControlAbrufen("ArtikelExport"));
 
                 NcEnvironment.HauptMenue.RemoveVorgang(vorgang);
-                Assert.Equal(1, leiste.Items.Count);
+                Assert.Equal(2, leiste.Items.Count);
             }
         }
 

@@ -11,6 +11,7 @@ using System;
 using GalmeVio.Framework.General;
 using System.Collections.Generic;
 using System.Linq.Expressions;
+using Vorgaenge = GalmeVio.Framework.General.Vorgaenge;
 
 namespace GalmeVio.Framework.Filter.Automatisierung
 {

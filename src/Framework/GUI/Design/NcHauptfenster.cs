@@ -1,5 +1,5 @@
 /*
- * The main window: the main menu with the jobs and the settings at the top, the centre area where
+ * The main window: the main menu with the settings, the automation and the jobs at the top, the centre area where
  * a job's view or the settings pages show, below it the log view, and the status display at the
  * foot. On creation it
  * registers itself in NcEnvironment as GUIForm, Design and EinstellungenDesign, and its menu as
@@ -9,6 +9,7 @@
 using System;
 using System.Windows.Forms;
 using GalmeVio.Framework.Einstellungen;
+using GalmeVio.Framework.Filter.Automatisierung;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.GUI.HauptMenue;
 using GalmeVio.Framework.GUI.Steuerelemente;
@@ -44,6 +45,9 @@ namespace GalmeVio.Framework.GUI.Design
             NcItem xEinstellungen = new NcItem("Einstellungen", "Einstellungen");
             xEinstellungen.Click += EinstellungenOnClick;
             mMenueleiste.AddItem(xEinstellungen);
+            NcItem xAutomatisierung = new NcItem("Automatisierung", "Automatisierung");
+            xAutomatisierung.Click += AutomatisierungOnClick;
+            mMenueleiste.AddItem(xAutomatisierung);
 
             mTrayIcon.Icon = Icon;
             mTrayIcon.Text = Text;
@@ -81,6 +85,17 @@ namespace GalmeVio.Framework.GUI.Design
             mMitte.ClearAllControls();
             NcProgrammEinstellungen.EinstellungenErzeugen();
             NcProgrammEinstellungen.EinstellungenLaden();
+        }
+
+        /// <summary>
+        /// Zeigt die automatischen Vorgänge und ihre Zeitpläne in der Mitte.
+        /// </summary>
+        private void AutomatisierungOnClick(object sender, EventArgs e)
+        {
+            if (!mMitte.BeforeControlVerlassen())
+                return;
+            mMitte.ClearAllControls();
+            mMitte.AddTab("Automatisierung", "Automatisierung").Control = NcAutomatisierungsModel.Handle.ViewErstellen();
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)

@@ -29,6 +29,14 @@ namespace GalmeVio.Framework.General.Attribute
             AngezeigterName = pAngezeigterName;
             Position = pPosition;
         }
+
+        /// <summary>
+        /// Der Name ist der Text pTextId der Textklasse pTextTyp (ihres Aufzählungstyps NeTexte).
+        /// </summary>
+        public NaFeldInformation(int pTextId, Type pTextTyp)
+            : this((string)pTextTyp.GetMethod("Text", new[] { typeof(string) }).Invoke(null, new object[] { Enum.GetName(pTextTyp.GetNestedType("NeTexte"), pTextId) }))
+        {
+        }
     }
 
     /// <summary>
