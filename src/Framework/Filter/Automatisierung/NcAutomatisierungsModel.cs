@@ -5,8 +5,8 @@
  * switched-on jobs that are not running and have a due schedule; for each it creates the job's
  * export filter in automated mode and calls AutomatisieungStarten, which runs the fetch and the
  * transfer on the automatic task group and reports start and end to the automation log. The end
- * of the job's last step sets it back to Beendet. Every change is reported through
- * AutomatischeVorgaengeGeandertEvent.
+ * of the job's last step sets it back to Beendet. Every change but the switch, which the view
+ * itself shows, is reported through AutomatischeVorgaengeGeandertEvent.
  */
 using System;
 using System.Collections.Generic;
@@ -95,10 +95,12 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             Geaendert();
         }
 
+        /// <summary>
+        /// Speichert den Schalter, den die Ansicht schon zeigt; sie wird dafür nicht neu gefüllt.
+        /// </summary>
         internal void AktivStatusSpeichern(NcToAutomatischerVorgang pTo)
         {
             new NcPropAutomatisierung(pTo.Vorgang).Aktiviert = pTo.Aktiviert;
-            Geaendert();
         }
 
         /// <summary>
