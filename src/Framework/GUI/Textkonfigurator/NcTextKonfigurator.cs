@@ -20,9 +20,8 @@ using System.Text.RegularExpressions;
 using GalmeVio.Framework.GUI.Textkonfigurator;
 using System.Xml.XPath;
 using GalmeVio.Framework.General.Helper;
-using GalmeVio.Common.TOs.Artikel;
 using GalmeVio.Framework.General;
-using GalmeVio.Framework.General.Enums;
+using GalmeVio.Common.Enumerations;
 
 namespace GalmeVio.Framework.GUI.Textkonfigurator
 {

@@ -16,6 +16,16 @@ namespace GalmeVio.Framework.General.Helper
         }
 
         /// <summary>
+        /// Erzeugt einen Knoten pName, der pWert als CDATA enthält (Zeilenumbrüche und Zeichen bleiben erhalten).
+        /// </summary>
+        public static XmlNode CDATAXmlNodeErzeugen(string pName, string pWert, XmlDocument pDokument)
+        {
+            XmlNode knoten = pDokument.CreateElement(pName);
+            knoten.AppendChild(pDokument.CreateCDataSection(pWert));
+            return knoten;
+        }
+
+        /// <summary>
         /// Hängt unter pEltern einen Knoten pName mit dem Text pWert an und gibt ihn zurück.
         /// </summary>
         public static XmlNode XmlNodeErzeugen(string pName, string pWert, XmlDocument pDokument, XmlNode pEltern)
