@@ -10,6 +10,7 @@ using System;
 using System.Windows.Forms;
 using GalmeVio.Framework.Einstellungen;
 using GalmeVio.Framework.Filter.Automatisierung;
+using GalmeVio.Framework.Filter.Export;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.GUI.HauptMenue;
 using GalmeVio.Framework.GUI.Steuerelemente;
@@ -36,6 +37,7 @@ namespace GalmeVio.Framework.GUI.Design
             Controls.Add(mStatusAnzeige);
             Controls.Add(mMenueleiste);
             MainMenuStrip = mMenueleiste;
+            KeyPreview = true;
 
             NcEnvironment.GUIForm = this;
             NcEnvironment.Design = this;
@@ -96,6 +98,17 @@ namespace GalmeVio.Framework.GUI.Design
                 return;
             mMitte.ClearAllControls();
             mMitte.AddTab("Automatisierung", "Automatisierung").Control = NcAutomatisierungsModel.Handle.ViewErstellen();
+        }
+
+        /// <summary>
+        /// Gibt Tasten an die angezeigte Einstellungsseite weiter (Alt+S exportiert ihre Hilfeseite).
+        /// </summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            NcFilterItemEinstellung xSeite = mMitte.TabControlAbrufen(mMitte.SelectedTab) as NcFilterItemEinstellung;
+            if (xSeite != null)
+                xSeite.KeyDownEvent(this, e);
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)
