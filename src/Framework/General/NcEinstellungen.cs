@@ -42,6 +42,11 @@ namespace GalmeVio.Framework.General
             return (T)WertLaden(((MemberExpression)pEigenschaft.Body).Member.Name, typeof(T), pVorgabe);
         }
 
+        protected T EigenschaftLaden<T>(Expression<Func<T>> pEigenschaft, T pVorgabe)
+        {
+            return EigenschaftLaden(pVorgabe, pEigenschaft);
+        }
+
         /// <summary>
         /// Liest den Wert der Eigenschaft pName vom Typ pTyp, oder pVorgabe, wenn keiner gespeichert ist.
         /// </summary>

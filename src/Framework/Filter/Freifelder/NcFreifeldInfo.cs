@@ -22,17 +22,27 @@ namespace GalmeVio.Framework.Filter.Freifelder
         string Bezeichnung { get; set; }
     }
 
+    /// <summary>
+    /// Der vom Anwender vergebene Name wird je Vorgang und Freifeldtyp gespeichert.
+    /// </summary>
     public class NcFreifeldInfo : NiFreifeldInfo
     {
+        private readonly NcPropFreifeldInfo mProp;
+
         public NcFreifeldInfo(NeFreifeldTyp pFreifeldTyp, NiVorgang pVorgang)
         {
             Name = pFreifeldTyp.ToString();
             OrginalBezeichnung = Name;
-            Bezeichnung = Name;
+            mProp = new NcPropFreifeldInfo(pVorgang, pFreifeldTyp);
         }
 
         public string Name { get; private set; }
         public string OrginalBezeichnung { get; private set; }
-        public string Bezeichnung { get; set; }
+
+        public string Bezeichnung
+        {
+            get { return mProp.Bezeichnung; }
+            set { mProp.Bezeichnung = value; }
+        }
     }
 }

@@ -17,9 +17,6 @@ using GalmeVio.Framework.GUI;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.General.Attribute;
 using GalmeVio.Framework.General.Vorgaenge;
-using GalmeVio.Filter.Buchungen.Freifelder;
-using GalmeVio.Framework.General.Transaction;
-using GalmeVio.Framework.DatenInterface.Interface;
 
 namespace GalmeVio.Framework.Filter.Freifelder
 {
