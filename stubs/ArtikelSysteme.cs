@@ -27,6 +27,7 @@ using GalmeVio.Framework.Filter.Automatisierung;
 using GalmeVio.Framework.Filter.Export;
 using GalmeVio.Framework.Filter.Plausibilitaet;
 using GalmeVio.Framework.Filter.TKMaske;
+using GalmeVio.Framework.Filter.Export.Wizard;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.General.Vorgaenge;
 using GalmeVio.Interface;
@@ -191,9 +192,13 @@ namespace GalmeVio.Stubs
 
     public class NcQuelleArtikelExportController : NcExportFilterArtikelController
     {
+        /// <summary>
+        /// Bietet die Seite mit den Feldern automatischer Läufe als Einstellung des Vorgangs an.
+        /// </summary>
         public NcQuelleArtikelExportController(NiVorgang pVorgang, bool pAutomatisiert)
             : base(pVorgang, pAutomatisiert)
         {
+            ItemBezogeneEinstellungen["Automatisierung"] = NcIEAutomatisierung.IEAutomatisierungErstellen;
         }
 
         public override string FilterSystem

@@ -10,7 +10,6 @@ using GalmeVio.Framework.General.Vorgaenge;
 using GalmeVio.Framework.Filter.Export.Wizard;
 using GalmeVio.Framework.GUI.Wizard;
 using GalmeVio.Framework.General;
-using GalmeVio.Framework.Filter.SubFilter;
 using System.Windows.Forms;
 using GalmeVio.Framework.GUI.WizardNeu;
 
