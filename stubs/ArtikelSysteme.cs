@@ -81,9 +81,9 @@ namespace GalmeVio.Stubs
             });
         }
 
-        public static NcVorgang VorgangErstellen(string pName, string pBezeichnung)
+        public static NcVorgang VorgangErstellen(string pName, string pBezeichnung, NeVorgangsArten pVorgangsArt = NeVorgangsArten.Artikel_Auslesen)
         {
-            return new NcVorgang(pName, pBezeichnung, NeVorgangsArten.Artikel_Auslesen)
+            return new NcVorgang(pName, pBezeichnung, pVorgangsArt)
             {
                 ExportInterface = Quelle, ExportInterfaceItemGroup = Quelle, ExportInterfaceItem = Quelle,
                 ImportInterface = Ziel, ImportInterfaceItemGroup = Ziel, ImportInterfaceItem = Ziel,

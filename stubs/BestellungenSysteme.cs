@@ -63,12 +63,7 @@ namespace GalmeVio.Stubs
 
         public static NcVorgang VorgangErstellen(string pName, string pBezeichnung)
         {
-            NcVorgang xVorgang = NcArtikelSysteme.VorgangErstellen(pName, pBezeichnung);
-            return new NcVorgang(pName, pBezeichnung, NeVorgangsArten.Bestellung_Export)
-            {
-                ExportInterface = xVorgang.ExportInterface, ExportInterfaceItemGroup = xVorgang.ExportInterfaceItemGroup, ExportInterfaceItem = xVorgang.ExportInterfaceItem,
-                ImportInterface = xVorgang.ImportInterface, ImportInterfaceItemGroup = xVorgang.ImportInterfaceItemGroup, ImportInterfaceItem = xVorgang.ImportInterfaceItem,
-            };
+            return NcArtikelSysteme.VorgangErstellen(pName, pBezeichnung, NeVorgangsArten.Bestellung_Export);
         }
 
         /// <summary>
