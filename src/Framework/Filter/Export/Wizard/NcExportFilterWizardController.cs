@@ -25,7 +25,6 @@ namespace GalmeVio.Framework.Filter.Export.Wizard
                 xSeiten = xSeiten.Concat(xExport.ImportFilterItem.ItemBezogeneEinstellungen);
             WizardZustaende = xSeiten.Select(s => s.Value(s.Key, pExportFilterModel.ImportFilter, pExportFilterModel.ExportFilter, pExportFilterModel.Vorgang))
                 .OfType<NcFilterItemEinstellung>().ToList();
-            WizardZustaende.ForEach(s => s.Vorgang = pExportFilterModel.Vorgang);
         }
     }
 
