@@ -51,9 +51,12 @@ namespace GalmeVio.Framework.General
             get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "GalmeVio"); }
         }
 
+        /// <summary>
+        /// Der Ordner "log" neben dem Programm: dort liegen die Logdatei und das Automatisierungsprotokoll.
+        /// </summary>
         public static string LogVerzeichnis
         {
-            get { return Path.Combine(DatenVerzeichnis, "log"); }
+            get { return Path.Combine(ProgrammVerzeichnis, "log"); }
         }
 
         /// <summary>
