@@ -22,6 +22,7 @@ using GalmeVio.Filter.Buchungen.Import;
 using GalmeVio.Framework.Filter.Export.Buchungen;
 using GalmeVio.Framework.Filter.Import.Buchungen;
 using GalmeVio.Framework.Filter.TKMaske;
+using GalmeVio.Framework.Filter.TKs;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.General.Vorgaenge;
 
@@ -82,7 +83,8 @@ namespace GalmeVio.Stubs
             if (!File.Exists(NcBestellungenSysteme.ZielDatei))
                 return new List<NiToBestellung>();
             return File.ReadAllLines(NcBestellungenSysteme.ZielDatei).Select(z => z.Split(';')).GroupBy(f => f[0])
-                .Select(g => (NiToBestellung)new NcToBestellung { AuftragsNr = g.Key, BestellDatum = DateTime.ParseExact(g.First()[1], "yyyy-MM-dd", CultureInfo.InvariantCulture) })
+                .Select(g => (NiToBestellung)new NcToBestellung { AuftragsNr = g.Key, BestellDatum = DateTime.ParseExact(g.First()[1], "yyyy-MM-dd", CultureInfo.InvariantCulture),
+                    Tk = new NcTkBestellung { AuftragsNr = NeToMemberStatus.Gefuellt, BestellDatum = NeToMemberStatus.Gefuellt } })
                 .ToList();
         }
 
@@ -201,8 +203,7 @@ namespace GalmeVio.Stubs
             if (xAuftrag == null)
                 return;
             pBuchung.Auftrag = xAuftrag;
-            pBuchung.AuftragsNr = xAuftrag.AuftragsNr;
-            pBuchung.Tk.Auftrag = pBuchung.Tk.AuftragsNr = NeToMemberStatus.Gefuellt;
+            pBuchung.Tk.Auftrag = NeToMemberStatus.Gefuellt;
         }
 
         public override void AuftraegeManuellZuordnen(IList<NiToBuchung> pBuchung, Control pParentControl)

@@ -29,6 +29,8 @@ namespace GalmeVio.Tests
             NiToBuchung buchung = Buchung("2026-12-22", "Anna", "Rechnung B-1001 vom 18.12.2026 um 12.30 Uhr");
             Assert.Equal(new[] { "1001", "-1001", "B-1001" }, (IList<string>)suchen.Invoke(model, new object[] { buchung, false, true, true, true, @"B-\d+" }));
             Assert.Equal(new[] { buchung.Verwendungszweck }, (IList<string>)suchen.Invoke(model, new object[] { buchung, false, true, false, false, null }));
+            NiToBuchung datum = Buchung("2026-12-22", "Clara", "Zahlung vom 10.01.2027 und 20.01.2027 zu 1001");
+            Assert.Equal(new[] { "1001" }, (IList<string>)suchen.Invoke(model, new object[] { datum, false, true, true, false, null }));
         }
 
         [Fact]
@@ -67,9 +69,17 @@ namespace GalmeVio.Tests
                 Assert.Equal(new[] { "B-1001", "B-1002" }, model.ZugeordneteBuchungen.Select(b => b.Auftrag.AuftragsNr));
                 Assert.Equal(new[] { "T-503" }, model.NichtZugeordneteBuchungen.Select(b => b.TransaktionsID));
 
+                // Ohne Auftrag zurück zugeordnet trägt T-502 keine Auftragsnummer mehr und wird nicht gebucht.
+                NiToBuchung aufgehoben = model.ZugeordneteBuchungen[1];
+                model.BuchungenZuordnungAufheben(new List<NiToBuchung> { aufgehoben });
+                model.BuchungenZuordnen(new List<NiToBuchung> { aufgehoben }, null);
+                Assert.Null(aufgehoben.Auftrag);
+                Assert.Null(aufgehoben.AuftragsNr);
+
                 typeof(NcExportFilterBuchungenController).GetMethod("BuchungenUebertragen", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(export, new object[] { model.ZugeordneteBuchungen.Concat(model.NichtZugeordneteBuchungen).ToList() });
                 Assert.True(SpinWait.SpinUntil(() => export.Task.Beendet, 10000));
-                Assert.Equal(new[] { "T-501;2026-12-22;129.63;B-1001", "T-502;2026-12-22;105.91;B-1002" }, File.ReadAllLines(NcBuchungenSysteme.ZielDatei));
+                Assert.StartsWith("Buchung_ImportÜbertragen", export.Task.Name);
+                Assert.Equal(new[] { "T-501;2026-12-22;129.63;B-1001" }, File.ReadAllLines(NcBuchungenSysteme.ZielDatei));
             }
         }
     }

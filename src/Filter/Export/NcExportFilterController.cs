@@ -91,6 +91,7 @@ namespace GalmeVio.Filter.Export
         {
             mVorgang = pVorgang;
             mAutomatisiert = pAutomatisiert;
+            VorgangsArt = pVorgang.VorgangsArt;
         }
 
         #endregion

@@ -104,7 +104,7 @@ namespace GalmeVio.Framework.Filter.Import.Buchungen
             // Dates are cut out first and then times, so their digits are not taken as
             // identification numbers.
             string mText = pText;
-            string mTag = @"([012][1-9])|(3[01])";
+            string mTag = @"(0[1-9])|([12][0-9])|(3[01])";
             string mMonat = @"(0[1-9])|(1[0-2])";
             string mJahr = @"((19[0-9])|(20[0-9]))[0-9]";
             // Matches dd.mm.yyyy with years from 1900 to 2099; for example, 15.03.2023 is found,
