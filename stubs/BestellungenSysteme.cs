@@ -2,7 +2,7 @@
  * Stand-ins for the source and the target system of the order jobs, outside programs that cannot
  * be had. The source reads its orders from Bestellungen.csv beside the program (shipped in
  * stubs/): number, date, the customer's e-mail address (the customer and the invoice address come
- * from Kunden.csv), an optional delivery address and the positions. The target appends every order
+ * from Kunden.csv), an optional delivery address, the positions, the fees and the credits. The target appends every order
  * with positions to Ziel/Bestellungen.csv in the data folder, with the delivery and invoice
  * address that NcAdressenHelper chooses, and warns about orders without positions. Registrieren
  * creates the order export job and the order update job.
@@ -68,7 +68,8 @@ namespace GalmeVio.Stubs
 
         /// <summary>
         /// Liest die Bestellungen: AuftragsNr;Datum (yyyy-MM-dd);E-Mail des Kunden;Lieferadresse
-        /// (Name|Strasse|PLZ|Ort, leer ohne);Positionen (ArtikelNr:Menge:Nettopreis, durch Komma getrennt).
+        /// (Name|Strasse|PLZ|Ort, leer ohne);Positionen (ArtikelNr:Menge:Nettopreis, durch Komma getrennt);
+        /// Gebühren und Gutschriften (je Bezeichnung:Steuersatz:Netto:Brutto, durch Komma getrennt).
         /// </summary>
         public static List<NiToBestellung> BestellungenLesen()
         {
@@ -93,20 +94,37 @@ namespace GalmeVio.Stubs
                     xBestellung.Lieferadresse = new NcToAdresse { Nachname = xLieferung[0], Strasse = xLieferung[1], PLZ = xLieferung[2], Ort = xLieferung[3], AdressTyp = NeAdressTyp.Lieferadresse };
                     xBestellung.Tk.Lieferadresse = NeToMemberStatus.Gefuellt;
                 }
-                foreach (string[] xPosition in xFelder[4].Split(',').Where(p => p.Length > 0).Select(p => p.Split(':')))
+                foreach (string[] xPosition in Eintraege(xFelder[4]))
                 {
                     xBestellung.Positionen.Add(new NcToBestellPosition
                     {
                         ArtikelNr = xPosition[0],
-                        Menge = double.Parse(xPosition[1], CultureInfo.InvariantCulture),
-                        Nettopreis = double.Parse(xPosition[2], CultureInfo.InvariantCulture),
+                        Menge = Zahl(xPosition[1]),
+                        Nettopreis = Zahl(xPosition[2]),
                     });
                 }
                 if (xBestellung.Positionen.Count > 0)
                     xBestellung.Tk.Positionen = NeToMemberStatus.Gefuellt;
+                xBestellung.Gebuehren = Eintraege(xFelder[5]).Select(b => (NiToGebuehr)new NcToGebuehr
+                    { Bezeichnung = b[0], Steuersatz = Zahl(b[1]), GebuehrNetto = Zahl(b[2]), GebuehrBrutto = Zahl(b[3]) }).ToList();
+                xBestellung.Gutschriften = Eintraege(xFelder[6]).Select(b => (NiToGutschrift)new NcToGutschrift
+                    { Bezeichnung = b[0], Steuersatz = Zahl(b[1]), GutschriftNetto = Zahl(b[2]), GutschriftBrutto = Zahl(b[3]) }).ToList();
                 xBestellungen.Add(xBestellung);
             }
             return xBestellungen;
+        }
+
+        /// <summary>
+        /// Die durch Komma getrennten Einträge einer Spalte, jeder in seine durch Doppelpunkt getrennten Werte zerlegt.
+        /// </summary>
+        private static IEnumerable<string[]> Eintraege(string pSpalte)
+        {
+            return pSpalte.Split(',').Where(e => e.Length > 0).Select(e => e.Split(':'));
+        }
+
+        private static double Zahl(string pWert)
+        {
+            return double.Parse(pWert, CultureInfo.InvariantCulture);
         }
 
         public static bool BestellungVorhanden(NiToBestellung pBestellung)

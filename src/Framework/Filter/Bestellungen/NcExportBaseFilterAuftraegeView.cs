@@ -965,7 +965,7 @@ namespace GalmeVio.Framework.Filter.Bestellungen
                                               };
 
             // Registers the credit template as the grid's only field source and main object.
-            tmpDetailView.FelderTKHinzufuegen(tmpGebuehren, new NcToGebuehr(), false);
+            tmpDetailView.FelderTKHinzufuegen(tmpGebuehren, new NcToGutschrift(), false);
 
             #endregion
 
