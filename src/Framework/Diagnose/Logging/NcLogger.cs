@@ -195,6 +195,17 @@ namespace GalmeVio.Framework.Diagnose.Logging
             {
                 this.gq(pLoggingEintrag);
             }
+            if (this.EintragAufnehmen(pLoggingEintrag))
+            {
+                this.mLoggingEintraege.Add(pLoggingEintrag);
+            }
+        }
+
+        /// <summary>
+        /// Whether the list keeps the entry; the log view shows the entries by the same rule.
+        /// </summary>
+        public bool EintragAufnehmen(NiLoggingEintrag pLoggingEintrag)
+        {
             // The rights lookup runs once per instance, so a later change of the Service right is
             // not picked up here.
             if (!this.mServiceMode.HasValue)
@@ -206,10 +217,7 @@ namespace GalmeVio.Framework.Diagnose.Logging
             // A DEBUG entry is kept only when the status is ERLAUBT; any non-DEBUG entry is always
             // added. Example: with the right denied, an INFO entry is stored and a DEBUG entry is
             // only passed on to subscribers.
-            if ((pLoggingEintrag.Level != NeLoggingLevel.DEBUG) || (this.mServiceMode.Value == NeRechteStatus.ERLAUBT))
-            {
-                this.mLoggingEintraege.Add(pLoggingEintrag);
-            }
+            return (pLoggingEintrag.Level != NeLoggingLevel.DEBUG) || (this.mServiceMode.Value == NeRechteStatus.ERLAUBT);
         }
 
         /// <summary>

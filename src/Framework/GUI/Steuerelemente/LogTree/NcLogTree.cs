@@ -1,14 +1,16 @@
 /*
- * The log view of the main window: one row per log entry (DEBUG left out) with the columns time,
- * level and message, grouped under the run of the job that was going on when it was logged: a
- * job's START report opens its group, its FINALLY report closes it. It shows the entries logged
- * before it was created and then follows NcEnvironment.Log, whose events come on any thread; rows
- * are added on the control's own thread. A click on a column header raises ColumnClicked and sorts
+ * The log view of the main window: one row per log entry that the logger's list keeps (DEBUG only
+ * with the Service right) with the columns time, level and message, grouped under the run of the
+ * job that logged it: a job's START report opens its group, its FINALLY report closes it; a job
+ * reports both and logs its entries on its own task thread, so the runs are kept per thread. It
+ * shows the entries logged before it was created and then follows NcEnvironment.Log, whose events
+ * come on any thread; rows are added on the control's own thread. A click on a column header raises ColumnClicked and sorts
  * the rows by that column, a second click on it reverses the order.
  */
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Threading;
 using System.Windows.Forms;
 using GalmeVio.Common.Enumerations;
 using GalmeVio.Framework.Diagnose.Logging;
@@ -25,7 +27,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente.LogTree
             new NcLogTreeColumn("Level", 60, e => e.Level.ToString()),
             new NcLogTreeColumn("Meldung", 700, e => e.Nachricht),
         };
-        private ListViewGroup mLaufenderVorgang;
+        private readonly Dictionary<int, ListViewGroup> mLaufendeVorgaenge = new Dictionary<int, ListViewGroup>();
         private int mSortierSpalte = -1;
         private bool mAbsteigend;
 
@@ -45,11 +47,14 @@ namespace GalmeVio.Framework.GUI.Steuerelemente.LogTree
 
         private void NeuerEintrag(NiLoggingEintrag pEintrag)
         {
-            if (pEintrag.Level == NeLoggingLevel.DEBUG)
+            if (!NcEnvironment.Log.EintragAufnehmen(pEintrag))
                 return;
+            int xThread = Thread.CurrentThread.ManagedThreadId;
             Ausfuehren(() =>
             {
-                ListViewItem xZeile = new ListViewItem(mSpalten.ConvertAll(s => s.Wert(pEintrag)).ToArray(), mLaufenderVorgang);
+                ListViewGroup xGruppe;
+                mLaufendeVorgaenge.TryGetValue(xThread, out xGruppe);
+                ListViewItem xZeile = new ListViewItem(mSpalten.ConvertAll(s => s.Wert(pEintrag)).ToArray(), xGruppe);
                 xZeile.ToolTipText = pEintrag.Text;
                 Items.Add(xZeile);
             });
@@ -57,12 +62,13 @@ namespace GalmeVio.Framework.GUI.Steuerelemente.LogTree
 
         private void NeuerVorgang(NiLoggingGruppe pGruppe)
         {
+            int xThread = Thread.CurrentThread.ManagedThreadId;
             Ausfuehren(() =>
             {
                 if (pGruppe.Status == NeVorgangStatus.START)
-                    mLaufenderVorgang = Groups.Add(null, string.Format("{0} ({1:dd.MM.yyyy HH:mm:ss})", pGruppe.Vorgang.Bezeichnung, pGruppe.TimeStamp));
+                    mLaufendeVorgaenge[xThread] = Groups.Add(null, string.Format("{0} ({1:dd.MM.yyyy HH:mm:ss})", pGruppe.Vorgang.Bezeichnung, pGruppe.TimeStamp));
                 else if (pGruppe.Status == NeVorgangStatus.FINALLY)
-                    mLaufenderVorgang = null;
+                    mLaufendeVorgaenge.Remove(xThread);
             });
         }
 
