@@ -1,10 +1,9 @@
 /*
- * The main window: the main menu with the settings, the automation and the jobs at the top, the centre area where
- * a job's view or the settings pages show, below it the log view, and the status display at the
- * foot. On creation it
- * registers itself in NcEnvironment as GUIForm, Design and EinstellungenDesign, and its menu as
- * HauptMenue. It follows the program settings: tab placement, starting minimised, and minimising
- * to the tray.
+ * The main window: the main menu with the settings, the automation and the jobs at the top, the
+ * centre area where a job's view or the settings pages show, below it the log view, and the status
+ * display at the foot. On creation it registers itself in NcEnvironment as GUIForm, Design and
+ * EinstellungenDesign, and its menu as HauptMenue. It follows the program settings: tab placement,
+ * starting minimised, and minimising to the tray.
  */
 using System;
 using System.Windows.Forms;
