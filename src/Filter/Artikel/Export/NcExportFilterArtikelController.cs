@@ -372,7 +372,7 @@ namespace GalmeVio.Filter.Artikel.Export
             // import filter, Texte.ID_14 is formatted with 7 and 10.
             if (!Automatisiert)
             {
-                Framework.General.NcEnvironment.Log.Info(Vorgang, null, Automatisiert, Texte.ID_14, ImportierteArtikelTOs.Count, pArtikel.Count);
+                Framework.General.NcEnvironment.Log.Info(Vorgang, null, Automatisiert, Texte.ID_14, ImportierteArtikelTOs != null ? ImportierteArtikelTOs.Count : 0, pArtikel.Count);
             }
         }
 
