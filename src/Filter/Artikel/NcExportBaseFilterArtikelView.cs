@@ -564,8 +564,8 @@ namespace GalmeVio.Filter.Artikel
     {
       try
       {
-        // Layout is suspended while the records are built and added, and resumed after
-        // DatensaetzeHinzufuegen.
+        // Layout is suspended while the records are built and added, and resumed in the finally
+        // block.
         this.dgvDaten.SuspendLayout();
 
         var tmpDatensaetze = new List<NcDatensatz>();
@@ -610,7 +610,6 @@ namespace GalmeVio.Filter.Artikel
         // All records are passed in one call after the loop. Null articles have already been left
         // out.
         this.dgvDaten.DatensaetzeHinzufuegen(tmpDatensaetze);
-        this.dgvDaten.ResumeLayout();
       }
       catch (Exception ex)
       {
@@ -618,6 +617,10 @@ namespace GalmeVio.Filter.Artikel
         // the exception message. It is not rethrown, so SetGridSource continues and closes the
         // status display.
         NcEnvironment.Log.Error(this.Model.Vorgang, ex, this.Model.ExportFilter.Automatisiert, Texte.ID_19, ex.Message);
+      }
+      finally
+      {
+        this.dgvDaten.ResumeLayout();
       }
     }
 
