@@ -92,6 +92,19 @@ namespace GalmeVio.Filter.Export
         {
             StatusTextAnzeigen(pStatusText, pTitel);
         }
+
+        /// <summary>
+        /// Removes the registration that the model-taking constructor made on the shared status
+        /// display, so a disposed view is released.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && mModel != null)
+            {
+                NcEnvironment.Design.StatusAnzeige.VorgangAbbrechenEvent -= StatusAnzeigeVorgangAbbrechenEventHandler;
+            }
+            base.Dispose(disposing);
+        }
         #endregion
 
         #region StatusAnzeige Steuerung
