@@ -138,8 +138,6 @@ namespace GalmeVio.Filter.Kunden.Export
 				}
 
                 dgvDaten.DatensaetzeHinzufuegen(lDatensaetze);
-
-				this.dgvDaten.ResumeLayout();
 			}
 			catch (Exception lException)
 			{
@@ -152,6 +150,10 @@ namespace GalmeVio.Filter.Kunden.Export
 										"Fehler beim Anzeigen der Kunden: {0}",
 										lException.Message
 										);
+			}
+			finally
+			{
+				this.dgvDaten.ResumeLayout();
 			}
 		}
 	}
