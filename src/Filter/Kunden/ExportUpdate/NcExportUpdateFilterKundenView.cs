@@ -144,8 +144,6 @@ namespace GalmeVio.Filter.Kunden.ExportUpdate
 					lDatensaetze.Add(lDatensatz);
 				}
                 dgvDaten.DatensaetzeHinzufuegen(lDatensaetze);
-
-				this.dgvDaten.ResumeLayout();
 			}
 			catch (Exception lException)
 			{
@@ -158,6 +156,10 @@ namespace GalmeVio.Filter.Kunden.ExportUpdate
 										"Fehler beim Anzeigen der Kunden: {0}",
 										lException.Message
 										);
+			}
+			finally
+			{
+				this.dgvDaten.ResumeLayout();
 			}
 		}
 
