@@ -197,7 +197,10 @@ namespace GalmeVio.Framework.Diagnose.Logging
             }
             if (this.EintragAufnehmen(pLoggingEintrag))
             {
-                this.mLoggingEintraege.Add(pLoggingEintrag);
+                lock (this.mLoggingEintraege)
+                {
+                    this.mLoggingEintraege.Add(pLoggingEintrag);
+                }
             }
         }
 
