@@ -59,6 +59,7 @@ namespace GalmeVio.Framework.Dokumentation.Hilfe
         /// </summary>
         public void HilfeseiteVorbereiten()
         {
+            mHilfeButtons.Clear();
             HilfebuttonsErmitteln(mHilfeseite.Controls);
             HilfebuttonsUmbenennen();
         }
@@ -137,13 +138,13 @@ namespace GalmeVio.Framework.Dokumentation.Hilfe
             { modul = vorgang.ImportInterface.InterfaceName; transferArt = "ImportUpdate"; }
             else if (TextEnthaelt(mEinstellung.ToString(), "import"))
             { modul = vorgang.ImportInterface.InterfaceName; transferArt = "Import"; }
-            else if (TextEnthaelt(mEinstellung.ToString(), vorgang.ExportInterface.InterfaceName))
+            else if (vorgang.ExportInterface != null && TextEnthaelt(mEinstellung.ToString(), vorgang.ExportInterface.InterfaceName))
             { modul = vorgang.ExportInterface.InterfaceName; transferArt = "Export"; }
-            else if (TextEnthaelt(mEinstellung.ToString(), vorgang.ExportInterface.InterfaceBezeichnung))
+            else if (vorgang.ExportInterface != null && TextEnthaelt(mEinstellung.ToString(), vorgang.ExportInterface.InterfaceBezeichnung))
             { modul = vorgang.ExportInterface.InterfaceName; transferArt = "Export"; }
-            else if (TextEnthaelt(mEinstellung.ToString(), vorgang.ExportInterfaceItemGroup.InterfaceItemGroupName))
+            else if (vorgang.ExportInterface != null && vorgang.ExportInterfaceItemGroup != null && TextEnthaelt(mEinstellung.ToString(), vorgang.ExportInterfaceItemGroup.InterfaceItemGroupName))
             { modul = vorgang.ExportInterface.InterfaceName; transferArt = "Export"; }
-            else if (TextEnthaelt(mEinstellung.ToString(), vorgang.ExportInterfaceItemGroup.InterfaceItemGroupBezeichnung))
+            else if (vorgang.ExportInterface != null && vorgang.ExportInterfaceItemGroup != null && TextEnthaelt(mEinstellung.ToString(), vorgang.ExportInterfaceItemGroup.InterfaceItemGroupBezeichnung))
             { modul = vorgang.ExportInterface.InterfaceName; transferArt = "Export"; }
             else if (TextEnthaelt(mEinstellung.ToString(), vorgang.ImportInterface.InterfaceName))
             { modul = vorgang.ImportInterface.InterfaceName; transferArt = "Import"; }
@@ -239,8 +240,15 @@ namespace GalmeVio.Framework.Dokumentation.Hilfe
             string mXmlSavePath = Path.Combine(Verzeichnis, string.Format("{0}.xml", mImageName));
             // The folder is created on the first export so that both Save calls have a place to
             // write.
-            if (!Directory.Exists(Verzeichnis)) { Directory.CreateDirectory(Verzeichnis); }
-            mImage.Save(mImageSavePath);
+            try
+            {
+                if (!Directory.Exists(Verzeichnis)) { Directory.CreateDirectory(Verzeichnis); }
+                mImage.Save(mImageSavePath);
+            }
+            finally
+            {
+                mImage.Dispose();
+            }
             mXmlDocument.Save(mXmlSavePath);
         }
 
