@@ -145,10 +145,12 @@ namespace GalmeVio.Framework.Filter.Automatisierung
             // ends with OK; cancelling discards it. Adding it to the list box is left to the
             // subscriber.
             NcZeitplan tmpZeitplan = new NcZeitplan(selektiert);
-            NcZeitplanView tmpDialog = new NcZeitplanView(tmpZeitplan);
-            if (tmpDialog.ShowDialog(NcEnvironment.GUIForm) != DialogResult.OK)
-                return;
-            this.ZeitplanHinzufuegenEvent.Invoke(tmpDialog.Zeitplan);
+            using (NcZeitplanView tmpDialog = new NcZeitplanView(tmpZeitplan))
+            {
+                if (tmpDialog.ShowDialog(NcEnvironment.GUIForm) != DialogResult.OK)
+                    return;
+                this.ZeitplanHinzufuegenEvent.Invoke(tmpDialog.Zeitplan);
+            }
         }
 
         private void btnBearbeiten_Click(object sender, EventArgs e)
@@ -158,10 +160,12 @@ namespace GalmeVio.Framework.Filter.Automatisierung
 
             // The dialog receives the schedule selected in the list box; subscribers get the
             // dialog's Zeitplan only after OK.
-            NcZeitplanView tmpDialog = new NcZeitplanView(this.lbxZeitplaene.SelectedItem as NcZeitplan);
-            if(tmpDialog.ShowDialog() != DialogResult.OK)
-                return;
-            this.ZeitplanBearbeitenEvent.Invoke(tmpDialog.Zeitplan);
+            using (NcZeitplanView tmpDialog = new NcZeitplanView(this.lbxZeitplaene.SelectedItem as NcZeitplan))
+            {
+                if(tmpDialog.ShowDialog() != DialogResult.OK)
+                    return;
+                this.ZeitplanBearbeitenEvent.Invoke(tmpDialog.Zeitplan);
+            }
         }
 
         private void btnLoeschen_Click(object sender, EventArgs e)
