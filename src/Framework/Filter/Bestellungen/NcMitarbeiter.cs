@@ -51,7 +51,7 @@ namespace GalmeVio.Framework.Filter.Bestellungen
             }
             else
             {
-                return string.Format(Name);
+                return string.Format("{0}", Name);
             }
         }
         #endregion
