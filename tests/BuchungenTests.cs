@@ -4,10 +4,12 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using GalmeVio.Common.Enumerations;
 using GalmeVio.Common.TOs;
 using GalmeVio.Filter.Bestellungen;
 using GalmeVio.Framework.Filter.Export.Buchungen;
 using GalmeVio.Framework.Filter.Import.Buchungen;
+using GalmeVio.Framework.General;
 using GalmeVio.Framework.GUI.Design;
 using GalmeVio.Stubs;
 using Xunit;
@@ -63,7 +65,8 @@ namespace GalmeVio.Tests
             {
                 var export = new NcQuelleBuchungenController(NcBuchungenSysteme.VorgangErstellen("BuchungenTest", "Buchungstest"), false);
                 new NcZielBuchungenImportController(export.Vorgang, export);
-                typeof(NcExportFilterBuchungenController).GetMethod("BuchungenAbrufen", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(export, new object[] { new Dictionary<string, string>() });
+                MethodInfo abrufen = typeof(NcExportFilterBuchungenController).GetMethod("BuchungenAbrufen", BindingFlags.NonPublic | BindingFlags.Instance);
+                abrufen.Invoke(export, new object[] { new Dictionary<string, string>() });
                 export.VorgangAlt.Join();
                 var model = (NcExportFilterBuchungenModel)typeof(GalmeVio.Filter.Export.NcExportFilterController).GetProperty("Model", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(export, null);
                 Assert.Equal(new[] { "B-1001", "B-1002" }, model.ZugeordneteBuchungen.Select(b => b.Auftrag.AuftragsNr));
@@ -80,6 +83,19 @@ namespace GalmeVio.Tests
                 Assert.True(SpinWait.SpinUntil(() => export.Task.Beendet, 10000));
                 Assert.StartsWith("Buchung_ImportÜbertragen", export.Task.Name);
                 Assert.Equal(new[] { "T-501;2026-12-22;129.63;B-1001" }, File.ReadAllLines(NcBuchungenSysteme.ZielDatei));
+
+                // Scheitert der Abruf an der Quelle, wird der Fehler protokolliert, statt das Programm zu beenden.
+                File.Move(NcBuchungenSysteme.QuellDatei, NcBuchungenSysteme.QuellDatei + ".weg");
+                try
+                {
+                    abrufen.Invoke(export, new object[] { new Dictionary<string, string>() });
+                    export.VorgangAlt.Join();
+                    Assert.Contains(NcEnvironment.Log.LoggingEintraege.ToArray(), e => e.Level == NeLoggingLevel.ERROR && e.Text.Contains("Buchungen.csv"));
+                }
+                finally
+                {
+                    File.Move(NcBuchungenSysteme.QuellDatei + ".weg", NcBuchungenSysteme.QuellDatei);
+                }
             }
         }
     }

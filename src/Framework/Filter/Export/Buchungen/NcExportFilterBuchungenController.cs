@@ -102,16 +102,26 @@ namespace GalmeVio.Framework.Filter.Export.Buchungen
                 // The logging group opened here is closed with VorgangErmittelt after the query,
                 // so the entries of one fetch are grouped together.
                 LoggingGruppeAnlegen(NeVorgangStatus.VorgangSetzen);
-                (Model as NcExportFilterBuchungenModel).BuchungenAbrufen(pFilterwerte);
-                LoggingGruppeAbschliessen(NeVorgangStatus.VorgangErmittelt);
-
-                ImportFilterItem.FortschrittsMeldung -= new NdFortschrittsMeldung(StatusGeaendert);
-
-                // The view is checked for null before the status display is ended, since this runs
-                // on the worker thread after the fetch.
-                if (this.View != null)
+                try
                 {
-                    View.StatusAnzeigeBeenden();
+                    (Model as NcExportFilterBuchungenModel).BuchungenAbrufen(pFilterwerte);
+                }
+                catch (Exception ex)
+                {
+                    NcEnvironment.Log.Error(Vorgang, ex, Automatisiert, ex.Message);
+                }
+                finally
+                {
+                    LoggingGruppeAbschliessen(NeVorgangStatus.VorgangErmittelt);
+
+                    ImportFilterItem.FortschrittsMeldung -= new NdFortschrittsMeldung(StatusGeaendert);
+
+                    // The view is checked for null before the status display is ended, since this runs
+                    // on the worker thread after the fetch.
+                    if (this.View != null)
+                    {
+                        View.StatusAnzeigeBeenden();
+                    }
                 }
             });
 
