@@ -384,10 +384,12 @@ namespace GalmeVio.Framework.Filter.Export.Buchungen {
                 pDatagrid.SuspendLayout();
                 NiToBuchung[] aBuchungenTos = pBuchungenTos.ToArray();
                 pDatagrid.SetTOsAsDataSource(aBuchungenTos);
-                pDatagrid.ResumeLayout();
             }
             catch {
                 // Irgendwas ist gegen die Wand gelaufen.
+            }
+            finally {
+                pDatagrid.ResumeLayout();
             }
         }
         #endregion
