@@ -80,7 +80,7 @@ namespace GalmeVio.Framework.Filter.Export
 
          set
          {
-            mSubDatenGrid = true;
+            mSubDatenGrid = value;
          }
       }
       #endregion
