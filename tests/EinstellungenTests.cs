@@ -1,7 +1,10 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using GalmeVio.Framework.Einstellungen;
+using GalmeVio.Framework.Filter.Export;
 using GalmeVio.Framework.General;
 using GalmeVio.Framework.GUI.Design;
 using GalmeVio.Framework.GUI.Steuerelemente;
@@ -43,6 +46,13 @@ namespace GalmeVio.Tests
                 tage.Text = "";
                 Assert.False(datenbank.BeforeControlVerlassen(false));
                 Assert.Equal(45, new NcPropEinstellungen().TransferHistorieBereinigungsintervallInTagen);
+                // Die Seite bleibt offen: nach dem Speichern per Knopf gehen weitere Änderungen beim Verlassen nicht verloren.
+                tage.Text = "30";
+                typeof(NcFilterItemEinstellung).GetMethod("btnSpeichern_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(datenbank, new object[] { null, EventArgs.Empty });
+                Assert.Equal(30, new NcPropEinstellungen().TransferHistorieBereinigungsintervallInTagen);
+                tage.Text = "60";
+                Assert.True(datenbank.BeforeControlVerlassen(false));
+                Assert.Equal(60, new NcPropEinstellungen().TransferHistorieBereinigungsintervallInTagen);
 
                 NcAllgemeineEinstellungen allgemein = (NcAllgemeineEinstellungen)mitte.TabControlAbrufen("Allgemein");
                 allgemein.OnControlAngezeigt();

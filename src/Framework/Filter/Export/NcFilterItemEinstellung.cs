@@ -196,6 +196,7 @@ namespace GalmeVio.Framework.Filter.Export
         /// <returns>Ob fortsetzen möglich ist.</returns>
         public bool BeforeControlVerlassen(bool pSpeichernAbfragen)
         {
+            bool lVerlassen = false;
             try
             {
                 // An unchanged page returns true without prompting or saving.
@@ -227,6 +228,7 @@ namespace GalmeVio.Framework.Filter.Export
                     // prompt a second time.
                     mControlWurdeGeandert = false;
                 }
+                lVerlassen = true;
             }
             catch (Exception ex)
             {
@@ -237,13 +239,16 @@ namespace GalmeVio.Framework.Filter.Export
             }
             finally
             {
-                // Runs on every path, including Cancel and errors, so the change events are
-                // detached whenever this method returns; errors while detaching are ignored.
-                try
+                // The change events are detached only when the page is actually left; on Cancel
+                // and errors they stay attached. Errors while detaching are ignored.
+                if (lVerlassen)
                 {
-                    EventsDeRegistrieren();
+                    try
+                    {
+                        EventsDeRegistrieren();
+                    }
+                    catch { }
                 }
-                catch { }
             }
 
             return true;
