@@ -78,7 +78,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente.ExtendedDataGridView
             get { return mNummerierung; }
             set
             {
-                mNummerierung = true;
+                mNummerierung = value;
             }
         }
 
@@ -93,7 +93,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente.ExtendedDataGridView
             get { return mPlausibilitaetAnzeigen; }
             set
             {
-                mPlausibilitaetAnzeigen = true;
+                mPlausibilitaetAnzeigen = value;
             }
         }
 
