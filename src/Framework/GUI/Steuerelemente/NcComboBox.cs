@@ -194,6 +194,15 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 			this.ResizeRedraw = true;
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				this.mToolTip.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
 		protected override void OnCreateControl()
 		{
 			base.OnCreateControl();
@@ -332,6 +341,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 					width = newWidth;
 				}
 			}
+			g.Dispose();
 			comboBox.DropDownWidth = width + 2;
 		}
 
