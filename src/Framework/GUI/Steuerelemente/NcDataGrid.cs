@@ -125,6 +125,13 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 			this.HelpRequested += NcEnvironment.Hilfe.HilfeEventHandler;
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && mToolTip != null)
+				mToolTip.Dispose();
+			base.Dispose(disposing);
+		}
+
 		#endregion
 
 	}
