@@ -69,6 +69,7 @@ namespace GalmeVio.Tests
             using (new NcHauptfenster())
             {
                 NcAutomatisierungsModel model = NcAutomatisierungsModel.Handle;
+                model.VorgangHinzufuegen(NcArtikelSysteme.VorgangErstellen("AutomatikVorher", "Automatik vorher"), new NcExportFilter());
                 NcVorgang vorgang = NcArtikelSysteme.VorgangErstellen("AutomatikTest", "Automatiktest");
                 NcExportFilterController automatisch = null;
                 model.VorgangHinzufuegen(vorgang, new NcExportFilter
@@ -90,6 +91,7 @@ namespace GalmeVio.Tests
                 Assert.Null(automatisch);
 
                 // Der Schalter in der Spalte "Aktiviert" der Ansicht schaltet den Vorgang ein.
+                ansicht.dgvAutomatisierung.ClearSelection();
                 ansicht.dgvAutomatisierung.Rows[zeilen.Count - 1].Selected = true;
                 ansicht.dgvAutomatisierung.Rows[zeilen.Count - 1].Cells["Aktiviert"].Value = true;
                 Assert.True(new NcPropAutomatisierung(vorgang).Aktiviert);
@@ -98,6 +100,8 @@ namespace GalmeVio.Tests
                 Assert.True(automatisch.Automatisiert);
                 Assert.True(SpinWait.SpinUntil(() => zeile.GetType().GetProperty("Status").GetValue(zeile, null).Equals(NeAutomatisierungsStatus.Beendet), 10000));
                 Assert.Equal(3, File.ReadAllLines(NcArtikelSysteme.ZielDatei).Length);
+                // Die Ansicht wird mit jedem Statuswechsel neu gefüllt; der gewählte Vorgang bleibt allein ausgewählt.
+                Assert.Equal(zeilen.Count - 1, ansicht.dgvAutomatisierung.SelectedRows.Cast<System.Windows.Forms.DataGridViewRow>().Single().Index);
                 string protokoll = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "log", "Automatisierung.log");
                 Assert.Contains(File.ReadAllLines(protokoll), z => z.EndsWith("Automatiktest\tAutomatisierung beendet"));
             }

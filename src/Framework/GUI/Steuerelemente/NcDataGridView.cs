@@ -787,10 +787,12 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 
 			DataTable vDataTable = this.DataSource as DataTable;
 
+			ClearSelection();
+
 			foreach (DataGridViewRow vDataGridViewRow in Rows)
 			{
-				// IDs are compared as strings. Matching rows are added to the selection and rows
-				// already selected stay selected.
+				// IDs are compared as strings. Any earlier selection is cleared first, so only
+				// matching rows end up selected.
 				if (vDataGridViewRow.Cells["ID"].Value.ToString() == pTo.ID.ToString())
 					vDataGridViewRow.Selected = true;
 			}
