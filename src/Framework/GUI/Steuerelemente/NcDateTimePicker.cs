@@ -150,6 +150,13 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 			base.OnTextChanged(e);
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				mToolTip.Dispose();
+			base.Dispose(disposing);
+		}
+
 		#endregion
 
 	}
