@@ -132,6 +132,13 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 			this.HelpRequested += NcEnvironment.Hilfe.HilfeEventHandler;
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				mToolTip.Dispose();
+			base.Dispose(disposing);
+		}
+
 		#endregion
 
 	}
