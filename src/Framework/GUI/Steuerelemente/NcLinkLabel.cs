@@ -129,5 +129,12 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 			NcEnvironment.Hilfe.HinzufuegenHilfefallback(this); 
 			HelpRequested += NcEnvironment.Hilfe.HilfeEventHandler;
 		} 
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				mToolTip.Dispose();
+			base.Dispose(disposing);
+		}
 	}
 }
