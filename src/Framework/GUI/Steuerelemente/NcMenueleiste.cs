@@ -292,6 +292,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 
 			// Each generated entry subscribes to DataChanged, so any change in an item object
 			// rebuilds the whole bar.
+			item.DataChanged -= new EventHandler(item_DataChanged);
 			item.DataChanged += new EventHandler(item_DataChanged);
             
 			return lNewItem;
