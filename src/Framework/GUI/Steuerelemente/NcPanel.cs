@@ -177,6 +177,13 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
         public virtual void KeyDownEvent(object sender, KeyEventArgs e)
         { }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                mToolTip.Dispose();
+            base.Dispose(disposing);
+        }
+
         /// <summary>
         /// The result of PruefeRecht is compared against these values: 10, 20 and 30. Because the
         /// enum is private, each control class declares its own copy.
