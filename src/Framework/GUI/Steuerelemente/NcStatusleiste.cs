@@ -64,6 +64,8 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
         public void RemoveItem(NiItemObject item)
         {
             this._items.Remove(item);
+            item.DataChanged -= new EventHandler(Statusleiste_DataChanged);
+            this._controls.Remove(item);
             this.Invalidate();
         }
 
@@ -182,7 +184,9 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                 {
                     realItem = this.GenerateRealItem(item, ItemType.ProgressBar);
                 }
-                else if (this.HasSubItemWithName(item.Name))
+                else if (this.HasSubItemWithName(item.Name)
+                        && (this.GetSubItemWithName(item.Name) is ToolStripDropDownButton
+                            || !(item is NiItem) || ((NiItem)item).SubItems.Count == 0))
                 {
                     realItem = this.GetSubItemWithName(item.Name);
                 }
@@ -483,17 +487,18 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
         {
             // Progress bars are updated in place through _controls, so frequent value changes do
             // not rebuild the strip.
-            if (sender is NiProgressBar)
+            if (sender is NiProgressBar && ((NiSteuerelement)sender).Visible
+                    && this._controls[sender as NiItemObject].Owner != null)
             {
                 ((ToolStripProgressBar)this._controls[sender as NiItemObject]).Minimum = ((NiProgressBar)sender).Minimum;
                 ((ToolStripProgressBar)this._controls[sender as NiItemObject]).Maximum = ((NiProgressBar)sender).Maximum;
                 ((ToolStripProgressBar)this._controls[sender as NiItemObject]).Step = ((NiProgressBar)sender).Step;
                 ((ToolStripProgressBar)this._controls[sender as NiItemObject]).Value = ((NiProgressBar)sender).Value;
             }
-            else if (sender is NiItem)
+            else if (sender is NiItem || sender is NiProgressBar)
             {
-                // Any other NiItem change rebuilds the whole strip and picks up new text, icons,
-                // sub-items or visibility.
+                // Any other NiItem change, or a progress bar visibility change, rebuilds the whole
+                // strip and picks up new text, icons, sub-items or visibility.
                 this.Invalidate();
             }
         }
