@@ -144,5 +144,12 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
             //register in the help provider;
             this.HelpRequested += NcEnvironment.Hilfe.HilfeEventHandler; ;
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                mToolTip.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }
