@@ -208,6 +208,15 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
         {
             base.OnLostFocus(e);
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                mToolTip.Dispose();
+            }
+            base.Dispose(disposing);
+        }
         #endregion
 
         #region Hilfsroutinen und Enumerationen
