@@ -144,7 +144,13 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
             base.Invalidate();
             // All existing strip entries are discarded and recreated from the models on every
             // call.
+            ToolStripItem[] oldItems = new ToolStripItem[this.Items.Count];
+            this.Items.CopyTo(oldItems, 0);
             this.Items.Clear();
+            foreach (ToolStripItem oldItem in oldItems)
+            {
+                oldItem.Dispose();
+            }
             foreach (NiItemObject item in _items)
             {
                 AddRealItem(item);
@@ -194,7 +200,8 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                     newRealItem.Click += new EventHandler(((NiItem)item).Item_Click);
                     foreach (NiItemObject subItem in ((NiItem)item).SubItems)
                     {
-                        AddRealItem(newRealItem as ToolStripDropDownButton, subItem);
+                        if (newRealItem is ToolStripDropDownButton)
+                            AddRealItem(newRealItem as ToolStripDropDownButton, subItem);
                     }
                 }
 
@@ -445,6 +452,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                 }
             }
 
+            item.DataChanged -= new EventHandler(Statusleiste_DataChanged);
             item.DataChanged += new EventHandler(Statusleiste_DataChanged);
             // Keeps only the newest entry per model, so a rebuild redirects updates to the entry
             // currently shown.
