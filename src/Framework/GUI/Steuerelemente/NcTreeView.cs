@@ -224,9 +224,10 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
             if (bgcolor == Color.Empty) bgcolor = e.Node.TreeView.BackColor;
             // The selected node's background replaces any node or tree colour.
             if (e.Node == e.Node.TreeView.SelectedNode) bgcolor = Color.FromArgb(181, 207, 112);
-            var backBrush = new SolidBrush(bgcolor);
-
-			e.Graphics.FillRectangle(backBrush, rect);
+            using (var backBrush = new SolidBrush(bgcolor))
+            {
+                e.Graphics.FillRectangle(backBrush, rect);
+            }
             // Drawing uses TextRenderer, the same API as the measurement above, so the text fits
             // the filled rectangle.
             TextRenderer.DrawText(e.Graphics, e.Node.Text, nodeFont, rect, fontcolor, TextFormatFlags.VerticalCenter);
