@@ -335,7 +335,7 @@ namespace GalmeVio.Framework.GUI.Textkonfigurator
                             // GetElementsByTagName finds Attribut elements at any depth, so
                             // address attributes nested inside IF blocks are updated too.
                             XmlNodeList lAttributeNodes = lXmlDocument.GetElementsByTagName("Attribut");
-                            foreach (XmlNode lAttributTemp in lAttributeNodes)
+                            foreach (XmlNode lAttributTemp in lAttributeNodes.Cast<XmlNode>().ToList())
                             {
                                 // Only direct TOTyp children are checked; an attribute counts as
                                 // an address when one of them reads exactly "Adresse".
