@@ -21,7 +21,7 @@ namespace GalmeVio.Framework.General.Helper
     {
         public static bool TextIstEmailAdresse(string tmpText)
         {
-            return Regex.IsMatch(tmpText, @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*");
+            return Regex.IsMatch(tmpText, @"^\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*$");
         }
 
         /// <summary>
@@ -270,7 +270,7 @@ namespace GalmeVio.Framework.General.Helper
                 // 6 und mehr ziffern rausnehmen
                 Match tmpMatchPackstationsnr = Regex.Match(pToAdresse.Strasse, @"(?<num>\d{6,10})");
                 // alle 3 ziffern stellen in die hausnummer
-                Match tmpMatchPostNr = Regex.Match(pToAdresse.Strasse, @"(?<num>\d{3})");
+                Match tmpMatchPostNr = Regex.Match(pToAdresse.Strasse, @"(?<!\d)(?<num>\d{3})(?!\d)");
 
                 // Both matches were taken from the street before anything was removed. Example:
                 // street "Packstation 105 12345678" with empty Zusatz and Hausnummer. The 8-digit
@@ -336,6 +336,8 @@ namespace GalmeVio.Framework.General.Helper
             //special format used in france
             else if (tmpPrefix.StartsWith("FR") && tmpPrefix.Length == 4)
                 tmpPrefix = "FRXX";
+            else if (tmpPrefix.StartsWith("FR") && tmpPrefix.Length == 3)
+                tmpPrefix = "FRX";
 
             //special format used in great britain
             else if (tmpPrefix.StartsWith("GB") && tmpPrefix.Length > 2)
@@ -378,6 +380,8 @@ namespace GalmeVio.Framework.General.Helper
                     return tmpCountUstIDChars == 11;
                 case "FRXX":
                     return tmpCountUstIDChars == 9;
+                case "FRX":
+                    return tmpCountUstIDChars == 10;
                 case "GB":
                     return (tmpCountUstIDChars == 9 || tmpCountUstIDChars == 12);
                 case "HR":
