@@ -38,7 +38,7 @@ namespace GalmeVio.Framework.General.Helper
             //list decomposition is rounded up which means that we only need one 
 
             // wait handle but could have multiple actions
-            for (int parentCount = 0; parentCount <= list.Count() / pAnzahlThreads; parentCount++)
+            for (int parentCount = 0; parentCount * pAnzahlThreads < l_count; parentCount++)
             {
                 // The batch index times the batch size gives the slice, e.g. 130 elements in
                 // batches of 64 run as 64, 64 and 2.
@@ -68,6 +68,10 @@ namespace GalmeVio.Framework.General.Helper
                 }
                 catch (ArgumentNullException)
                 {
+                }
+                foreach (ManualResetEvent resetEvent in resetEvents)
+                {
+                    resetEvent.Dispose();
                 }
             }// for
         }
