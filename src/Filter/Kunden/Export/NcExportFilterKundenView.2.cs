@@ -179,13 +179,16 @@ namespace GalmeVio.Filter.Kunden.Export
                     mDatensaetze.Add(mDatensatz);
                 }
                 dgvDaten.DatensaetzeHinzufuegen(mDatensaetze);
-                dgvDaten.ResumeLayout();
             }
             catch (Exception mException)
             {
                 // Errors are logged with the process and the automation flag and then swallowed,
                 // so SetGridSource still goes on to close the status display.
                 NcEnvironment.Log.Error(Model.Vorgang, mException, Model.ExportFilter.Automatisiert, "Fehler beim Anzeigen der Kunden: {0}", mException.Message);
+            }
+            finally
+            {
+                dgvDaten.ResumeLayout();
             }
         }
 

@@ -572,14 +572,17 @@ namespace GalmeVio.Framework.Filter.Bestellungen
 
                 //Datensätze dem Datagrid hinzufügen
                 dgvDaten.DatensaetzeHinzufuegen(tmpAuftraege);
-                // Restores normal layout once all records have been added.
-                dgvDaten.ResumeLayout();
             }
             catch (Exception ex)
             {
                 // Logged under the model's process with its automation flag and a translated
                 // message text that carries the exception message.
                 GalmeVio.Framework.General.NcEnvironment.Log.Error(Model.Vorgang, ex, Model.ExportFilter.Automatisiert, GalmeVio.Framework.Uebersetzungen.Texte.ID_54, ex.Message);
+            }
+            finally
+            {
+                // Restores normal layout once all records have been added, or after an error.
+                dgvDaten.ResumeLayout();
             }
 
         }
