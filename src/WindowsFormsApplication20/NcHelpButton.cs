@@ -318,5 +318,12 @@ namespace WindowsFormsApplication20
             }
         }
     #endregion
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                mToolTip.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

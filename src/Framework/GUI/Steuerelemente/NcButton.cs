@@ -40,5 +40,12 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
             mToolTip.SetToolTip(this, ToolTipText);
             HelpRequested += new HelpEventHandler(NcEnvironment.Hilfe.HilfeEventHandler);
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                mToolTip.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

@@ -222,5 +222,12 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
             // Draws the dotted focus frame only if the args still carry the Focus state.
             e.DrawFocusRectangle();
         }
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				mToolTip.Dispose();
+			base.Dispose(disposing);
+		}
 	}
 }

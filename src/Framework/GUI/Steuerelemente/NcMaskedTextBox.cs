@@ -146,5 +146,12 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 		{
 			base.OnLostFocus(e);
 		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				mToolTip.Dispose();
+			base.Dispose(disposing);
+		}
 	}
 }

@@ -124,5 +124,12 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
             inaktiv = 20,
             disabled = 30
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                mToolTip.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

@@ -233,5 +233,12 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
             TextRenderer.DrawText(e.Graphics, e.Node.Text, nodeFont, rect, fontcolor, TextFormatFlags.VerticalCenter);
         }
         #endregion
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                mToolTip.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

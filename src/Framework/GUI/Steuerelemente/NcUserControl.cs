@@ -173,5 +173,12 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
             this.ResumeLayout(false);
 
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                mToolTip.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

@@ -171,5 +171,12 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
             disabled = 30,
         }
         #endregion
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                mToolTip.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }
