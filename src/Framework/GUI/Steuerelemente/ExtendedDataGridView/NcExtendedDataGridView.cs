@@ -997,13 +997,15 @@ namespace GalmeVio.Framework.GUI.Steuerelemente.ExtendedDataGridView
         }
 
         /// <summary>
-        /// Highlights every row whose ID text equals pTo.ID. Existing selections are not cleared
-        /// and MultiSelect is on, so repeated calls add to the selection.
+        /// Highlights every row whose ID text equals pTo.ID. Any earlier selection is cleared
+        /// first, so only matching rows end up selected.
         /// </summary>
         public void SetSelektiertesTO(NiTo pTo)
         {
             if (!(DataSource is DataTable)) return;
             if (!(DataSource as DataTable).Columns.Contains("ID")) return;
+
+            ClearSelection();
 
             foreach (DataGridViewRow tmpRow in Rows)
             {
