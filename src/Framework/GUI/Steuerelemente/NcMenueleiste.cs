@@ -56,13 +56,13 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
 		public void RemoveItem(NiItemObject item)
 		{
 			_items.Remove(item);
+			item.DataChanged -= new EventHandler(item_DataChanged);
 			Invalidate();
 		}
 
 		public void RemoveItem(int index)
 		{
-			_items.RemoveAt(index);
-			Invalidate();
+			RemoveItem(_items[index]);
 		}
 
 		public NiItemObject GetItem(int index)

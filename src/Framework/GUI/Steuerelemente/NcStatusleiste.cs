@@ -73,8 +73,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
         {
             // Throws for an index outside the list, as List.RemoveAt does, before any rebuild
             // happens.
-            this._items.RemoveAt(index);
-            this.Invalidate();
+            this.RemoveItem(this._items[index]);
         }
 
         public NiItemObject GetItem(int index)
@@ -132,7 +131,13 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
             base.Invalidate();
             // Clearing first means every entry, including drop-down contents, is regenerated, so
             // the name lookups in AddRealItem only find entries added earlier in this same pass.
+            ToolStripItem[] oldItems = new ToolStripItem[this.Items.Count];
+            this.Items.CopyTo(oldItems, 0);
             this.Items.Clear();
+            foreach (ToolStripItem oldItem in oldItems)
+            {
+                oldItem.Dispose();
+            }
             foreach (NiItemObject item in this._items)
             {
                 this.AddRealItem(item);

@@ -76,6 +76,8 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
         public void RemoveItem(NiItemObject item)
         {
             _items.Remove(item);
+            item.DataChanged -= new EventHandler(Statusleiste_DataChanged);
+            _controls.Remove(item);
             this.Invalidate();
         }
 
@@ -85,8 +87,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
         /// </summary>
         public void RemoveItem(int index)
         {
-            _items.RemoveAt(index);
-            this.Invalidate();
+            RemoveItem(_items[index]);
         }
 
         public NiItemObject GetItem(int index)
@@ -469,12 +470,14 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
         }
 
         /// <summary>
-        /// A progress bar model is updated in place on its current entry without a rebuild. Any
-        /// other NiItem change rebuilds the whole strip, and other senders are ignored.
+        /// A visible progress bar model is updated in place on its current entry without a
+        /// rebuild. A visibility change of a progress bar, or any other NiItem change, rebuilds
+        /// the whole strip, and other senders are ignored.
         /// </summary>
         private void Statusleiste_DataChanged(object sender, EventArgs e)
         {
-            if (sender is NiProgressBar)
+            if (sender is NiProgressBar && ((NiItemObject)sender).Visible
+                    && _controls[sender as NiItemObject].Owner != null)
             {
                 ((ToolStripProgressBar)_controls[sender as NiItemObject]).Minimum = ((NiProgressBar)sender).Minimum;
                 ((ToolStripProgressBar)_controls[sender as NiItemObject]).Maximum = ((NiProgressBar)sender).Maximum;
@@ -482,7 +485,7 @@ namespace GalmeVio.Framework.GUI.Steuerelemente
                 ((ToolStripProgressBar)_controls[sender as NiItemObject]).Value = ((NiProgressBar)sender).Value;
                 return;
             }
-            if (sender is NiItem)
+            if (sender is NiItem || sender is NiProgressBar)
             {
                 this.Invalidate();
                 return;
