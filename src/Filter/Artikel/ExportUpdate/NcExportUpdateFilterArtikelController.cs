@@ -446,7 +446,7 @@ namespace GalmeVio.Filter.Artikel.ExportUpdate
             // For 10 articles of which 8 came back, the arguments are 8 and 10.
             if (!Automatisiert)
             {
-                NcEnvironment.Log.Info(Vorgang, null, Automatisiert, Texte.ID_20, tmpImportierteArtikel.Count, pArtikel.Count);
+                NcEnvironment.Log.Info(Vorgang, null, Automatisiert, Texte.ID_20, tmpImportierteArtikel != null ? tmpImportierteArtikel.Count : 0, pArtikel.Count);
             }
         }
 

@@ -447,7 +447,7 @@ namespace GalmeVio.Framework.Filter.Bestellungen.Export
 
 			// Logs imported against requested counts, for example 4 of 10, using the original list
 			// rather than the trimmed one.
-			NcEnvironment.Log.Info(Vorgang, null, Automatisiert, Texte.ID_49, lImportierteBestellungen.Count, pBestellungen.Count);
+			NcEnvironment.Log.Info(Vorgang, null, Automatisiert, Texte.ID_49, lImportierteBestellungen != null ? lImportierteBestellungen.Count : 0, pBestellungen.Count);
 
 			return lImportierteBestellungen;
 		}
