@@ -50,12 +50,12 @@ namespace GalmeVio.Framework.Diagnose.Logging
         /// Invocation list behind NeuerLoggingEintragEvent. It is read without a lock when raised
         /// and is replaced only through the compare-exchange loops in the event accessors.
         /// </summary>
-        private NdNeuerLoggingEintrag gq;
+        private NdNeuerLoggingEintrag mNeuerLoggingEintrag;
         /// <summary>
-        /// Invocation list behind NeuerLoggingVorgangEvent, maintained the same way as gq and
-        /// raised from VorgangStatusMelden.
+        /// Invocation list behind NeuerLoggingVorgangEvent, maintained the same way as
+        /// mNeuerLoggingEintrag and raised from VorgangStatusMelden.
         /// </summary>
-        private NdNeuerLoggingVorgang gr;
+        private NdNeuerLoggingVorgang mNeuerLoggingVorgang;
 
         /// <summary>
         /// Returns the live list, not a copy, so callers see entries appended later. In this class
@@ -81,71 +81,72 @@ namespace GalmeVio.Framework.Diagnose.Logging
         }
 
         /// <summary>
-        /// Lock-free accessors. Each loop reads gq, builds the new delegate and stores it only if
-        /// gq still holds the value it read. If another thread changed gq in between,
-        /// CompareExchange returns that newer value and the loop retries with it, so a concurrent
-        /// subscription is not lost.
+        /// Lock-free accessors. Each loop reads mNeuerLoggingEintrag, builds the new delegate and
+        /// stores it only if mNeuerLoggingEintrag still holds the value it read. If another thread
+        /// changed mNeuerLoggingEintrag in between, CompareExchange returns that newer value and the
+        /// loop retries with it, so a concurrent subscription is not lost.
         /// </summary>
         public event NdNeuerLoggingEintrag NeuerLoggingEintragEvent
         {
             add
             {
-                NdNeuerLoggingEintrag a = this.gq;
-                NdNeuerLoggingEintrag b;
+                NdNeuerLoggingEintrag lAktuell = this.mNeuerLoggingEintrag;
+                NdNeuerLoggingEintrag lVorher;
                 do
                 {
-                    b = a;
-                    // Delegate.Combine with a null b returns value itself, so the first subscriber
-                    // needs no special case.
-                    NdNeuerLoggingEintrag c = (NdNeuerLoggingEintrag) Delegate.Combine(b, value);
-                    a = Interlocked.CompareExchange<NdNeuerLoggingEintrag>(ref this.gq, c, b);
+                    lVorher = lAktuell;
+                    // Delegate.Combine with a null lVorher returns value itself, so the first
+                    // subscriber needs no special case.
+                    NdNeuerLoggingEintrag lNeu = (NdNeuerLoggingEintrag) Delegate.Combine(lVorher, value);
+                    lAktuell = Interlocked.CompareExchange<NdNeuerLoggingEintrag>(ref this.mNeuerLoggingEintrag, lNeu, lVorher);
                 }
-                while (a != b);
+                while (lAktuell != lVorher);
             }
             remove
             {
-                NdNeuerLoggingEintrag a = this.gq;
-                NdNeuerLoggingEintrag b;
+                NdNeuerLoggingEintrag lAktuell = this.mNeuerLoggingEintrag;
+                NdNeuerLoggingEintrag lVorher;
                 do
                 {
-                    b = a;
+                    lVorher = lAktuell;
                     // Removing a handler that isn't subscribed leaves the list unchanged. Removing
-                    // the last one makes gq null, which the raise site checks for.
-                    NdNeuerLoggingEintrag c = (NdNeuerLoggingEintrag) Delegate.Remove(b, value);
-                    a = Interlocked.CompareExchange<NdNeuerLoggingEintrag>(ref this.gq, c, b);
+                    // the last one makes mNeuerLoggingEintrag null, which the raise site checks
+                    // for.
+                    NdNeuerLoggingEintrag lNeu = (NdNeuerLoggingEintrag) Delegate.Remove(lVorher, value);
+                    lAktuell = Interlocked.CompareExchange<NdNeuerLoggingEintrag>(ref this.mNeuerLoggingEintrag, lNeu, lVorher);
                 }
-                while (a != b);
+                while (lAktuell != lVorher);
             }
         }
 
         /// <summary>
-        /// Same compare-exchange pattern as NeuerLoggingEintragEvent, applied to gr.
+        /// Same compare-exchange pattern as NeuerLoggingEintragEvent, applied to mNeuerLoggingVorgang.
         /// </summary>
         public event NdNeuerLoggingVorgang NeuerLoggingVorgangEvent
         {
             add
             {
-                NdNeuerLoggingVorgang a = this.gr;
-                NdNeuerLoggingVorgang b;
+                NdNeuerLoggingVorgang lAktuell = this.mNeuerLoggingVorgang;
+                NdNeuerLoggingVorgang lVorher;
                 do
                 {
-                    b = a;
-                    NdNeuerLoggingVorgang c = (NdNeuerLoggingVorgang) Delegate.Combine(b, value);
-                    a = Interlocked.CompareExchange<NdNeuerLoggingVorgang>(ref this.gr, c, b);
+                    lVorher = lAktuell;
+                    NdNeuerLoggingVorgang lNeu = (NdNeuerLoggingVorgang) Delegate.Combine(lVorher, value);
+                    lAktuell = Interlocked.CompareExchange<NdNeuerLoggingVorgang>(ref this.mNeuerLoggingVorgang, lNeu, lVorher);
                 }
-                while (a != b);
+                while (lAktuell != lVorher);
             }
             remove
             {
-                NdNeuerLoggingVorgang a = this.gr;
-                NdNeuerLoggingVorgang b;
+                NdNeuerLoggingVorgang lAktuell = this.mNeuerLoggingVorgang;
+                NdNeuerLoggingVorgang lVorher;
                 do
                 {
-                    b = a;
-                    NdNeuerLoggingVorgang c = (NdNeuerLoggingVorgang) Delegate.Remove(b, value);
-                    a = Interlocked.CompareExchange<NdNeuerLoggingVorgang>(ref this.gr, c, b);
+                    lVorher = lAktuell;
+                    NdNeuerLoggingVorgang lNeu = (NdNeuerLoggingVorgang) Delegate.Remove(lVorher, value);
+                    lAktuell = Interlocked.CompareExchange<NdNeuerLoggingVorgang>(ref this.mNeuerLoggingVorgang, lNeu, lVorher);
                 }
-                while (a != b);
+                while (lAktuell != lVorher);
             }
         }
 
@@ -191,9 +192,9 @@ namespace GalmeVio.Framework.Diagnose.Logging
         /// </summary>
         private void EventAppender_NeuerLoggingEintragEvent(NiLoggingEintrag pLoggingEintrag)
         {
-            if (this.gq != null)
+            if (this.mNeuerLoggingEintrag != null)
             {
-                this.gq(pLoggingEintrag);
+                this.mNeuerLoggingEintrag(pLoggingEintrag);
             }
             if (this.EintragAufnehmen(pLoggingEintrag))
             {
@@ -278,9 +279,9 @@ namespace GalmeVio.Framework.Diagnose.Logging
         /// </summary>
         public void VorgangStatusMelden(NiLoggingGruppe pGruppe)
         {
-            if (this.gr != null)
+            if (this.mNeuerLoggingVorgang != null)
             {
-                this.gr(pGruppe);
+                this.mNeuerLoggingVorgang(pGruppe);
             }
             if (pGruppe.Automatisiert)
             {
