@@ -303,12 +303,12 @@ namespace GalmeVio.Framework.Diagnose.Logging
         /// </summary>
         private void AutomatisierungProtokollieren(NiVorgang pVorgang, DateTime pTimeStamp, bool pStartet)
         {
-            bool flag = false;
+            bool tmpLockGenommen = false;
             try
             {
-                // This overload sets flag only once the lock is held, so the outer finally
-                // releases the lock exactly when it was taken.
-                Monitor.Enter(this.mLogLock, ref flag);
+                // This overload sets tmpLockGenommen only once the lock is held, so the outer
+                // finally releases the lock exactly when it was taken.
+                Monitor.Enter(this.mLogLock, ref tmpLockGenommen);
                 // The folder is derived from the entry assembly's location: a program in folder X
                 // writes to X\log\Automatisierung.log.
                 FileInfo info = new FileInfo(Assembly.GetEntryAssembly().Location);
@@ -324,14 +324,14 @@ namespace GalmeVio.Framework.Diagnose.Logging
                     AlteAutomatisierungsLogsLoeschen(tmpPath);
                     // true opens in append mode and creates the file if it is missing.
                     writer = new StreamWriter(tmpTempFile, true);
-                    string str3 = "Automatisierung gestartet";
+                    string tmpText = "Automatisierung gestartet";
                     if (!pStartet)
                     {
-                        str3 = "Automatisierung beendet";
+                        tmpText = "Automatisierung beendet";
                     }
                     // Writes one tab-separated line: the timestamp as yyyy-MM-dd HH:mm:ss, the
                     // Vorgang's Bezeichnung, then the start or end text.
-                    writer.WriteLine(string.Format("{0}\t{1}\t{2}", pTimeStamp.ToString("yyyy-MM-dd HH:mm:ss"), pVorgang.Bezeichnung, str3));
+                    writer.WriteLine(string.Format("{0}\t{1}\t{2}", pTimeStamp.ToString("yyyy-MM-dd HH:mm:ss"), pVorgang.Bezeichnung, tmpText));
                 }
                 catch
                 {
@@ -349,7 +349,7 @@ namespace GalmeVio.Framework.Diagnose.Logging
             }
             finally
             {
-                if (flag)
+                if (tmpLockGenommen)
                 {
                     Monitor.Exit(this.mLogLock);
                 }
