@@ -112,7 +112,7 @@ namespace GalmeVio.Framework.Einstellungen
             mPropEinstellungen.TransferHistorieAutomatischBereinigen = cbAutomatischeBereinigung.Checked;
             // The days box takes only non-negative integers, so "45" becomes 45. Empty text makes
             // Convert.ToInt32 throw FormatException, which the base class callers catch and log.
-            mPropEinstellungen.TransferHistorieBereinigungsintervallInTagen = Convert.ToInt32(etxtAnzahlDerTage.Text.ToString());
+            mPropEinstellungen.TransferHistorieBereinigungsintervallInTagen = Convert.ToInt32(etxtAnzahlDerTage.Text);
             mPropEinstellungen.DatenbankKomprimieren = cbDatenbankKomprimieren.Checked;
 
             NcEnvironment.ProgrammEinstellungen = new NcPropEinstellungen();

@@ -122,7 +122,7 @@ namespace GalmeVio.Framework.Filter.Import
                 do
                 {
                     lVorher = lAktuell;
-                    NdFortschrittsMeldung lNeu = (NdFortschrittsMeldung)System.Delegate.Combine((System.Delegate)lVorher, (System.Delegate)value);
+                    NdFortschrittsMeldung lNeu = (NdFortschrittsMeldung)System.Delegate.Combine(lVorher, value);
                     lAktuell = System.Threading.Interlocked.CompareExchange<NdFortschrittsMeldung>(ref mFortschrittsMeldung, lNeu, lVorher);
                 }
                 while ((object)lAktuell != (object)lVorher);
@@ -136,7 +136,7 @@ namespace GalmeVio.Framework.Filter.Import
                 do
                 {
                     lVorher = lAktuell;
-                    NdFortschrittsMeldung lNeu = (NdFortschrittsMeldung)System.Delegate.Remove((System.Delegate)lVorher, (System.Delegate)value);
+                    NdFortschrittsMeldung lNeu = (NdFortschrittsMeldung)System.Delegate.Remove(lVorher, value);
                     lAktuell = System.Threading.Interlocked.CompareExchange<NdFortschrittsMeldung>(ref mFortschrittsMeldung, lNeu, lVorher);
                 }
                 while ((object)lAktuell != (object)lVorher);
