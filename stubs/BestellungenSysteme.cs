@@ -2,10 +2,10 @@
  * Stand-ins for the source and the target system of the order jobs, outside programs that cannot
  * be had. The source reads its orders from Bestellungen.csv beside the program (shipped in
  * stubs/): number, date, the customer's e-mail address (the customer and the invoice address come
- * from Kunden.csv), an optional delivery address, the positions, the fees and the credits. The target appends every order
- * with positions to Ziel/Bestellungen.csv in the data folder, with the delivery and invoice
- * address that NcAdressenHelper chooses, and warns about orders without positions. Registrieren
- * creates the order export job and the order update job.
+ * from Kunden.csv), an optional delivery address, the positions, the fees and the credits. The
+ * target appends every order with positions to Ziel/Bestellungen.csv in the data folder, with the
+ * delivery and invoice address that NcAdressenHelper chooses, and warns about orders without
+ * positions. Registrieren creates the order export job and the order update job.
  */
 using System;
 using System.Collections.Generic;
