@@ -120,7 +120,8 @@ namespace GalmeVio.Framework.Diagnose.Logging
         }
 
         /// <summary>
-        /// Same compare-exchange pattern as NeuerLoggingEintragEvent, applied to mNeuerLoggingVorgang.
+        /// Same compare-exchange pattern as NeuerLoggingEintragEvent, applied to
+        /// mNeuerLoggingVorgang.
         /// </summary>
         public event NdNeuerLoggingVorgang NeuerLoggingVorgangEvent
         {

@@ -116,8 +116,8 @@ namespace GalmeVio.Framework.Filter.Export.Buchungen
 
                     ImportFilterItem.FortschrittsMeldung -= new NdFortschrittsMeldung(StatusGeaendert);
 
-                    // The view is checked for null before the status display is ended, since this runs
-                    // on the worker thread after the fetch.
+                    // The view is checked for null before the status display is ended, since this
+                    // runs on the worker thread after the fetch.
                     if (this.View != null)
                     {
                         View.StatusAnzeigeBeenden();
