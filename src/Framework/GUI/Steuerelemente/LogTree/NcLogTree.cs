@@ -4,8 +4,8 @@
  * job that logged it: a job's START report opens its group, its FINALLY report closes it; a job
  * reports both and logs its entries on its own task thread, so the runs are kept per thread. It
  * shows the entries logged before it was created and then follows NcEnvironment.Log, whose events
- * come on any thread; rows are added on the control's own thread. A click on a column header raises ColumnClicked and sorts
- * the rows by that column, a second click on it reverses the order.
+ * come on any thread; rows are added on the control's own thread. A click on a column header
+ * raises ColumnClicked and sorts the rows by that column, a second click on it reverses the order.
  */
 using System;
 using System.Collections;
