@@ -85,6 +85,8 @@ namespace GalmeVio.Tests
                 var zeilen = (System.Collections.IList)typeof(NcAutomatisierungsModel).GetProperty("AutomatischeVorgaenge", Intern).GetValue(model, null);
                 object zeile = zeilen[zeilen.Count - 1];
                 NcZeitplan plan = Zeitplan(zeile);
+                bool neuGefuellt = false;
+                model.AutomatischeVorgaengeGeandertEvent += () => neuGefuellt = zeile.GetType().GetProperty("Status").GetValue(zeile, null).Equals(NeAutomatisierungsStatus.Beendet);
                 typeof(NcAutomatisierungsModel).GetMethod("ZeitplanSpeichern", Intern).Invoke(model, new object[] { plan });
 
                 model.Pruefen(DateTime.Now);
@@ -101,6 +103,7 @@ namespace GalmeVio.Tests
                 Assert.True(SpinWait.SpinUntil(() => zeile.GetType().GetProperty("Status").GetValue(zeile, null).Equals(NeAutomatisierungsStatus.Beendet), 10000));
                 Assert.Equal(3, File.ReadAllLines(NcArtikelSysteme.ZielDatei).Length);
                 // Die Ansicht wird mit jedem Statuswechsel neu gefüllt; der gewählte Vorgang bleibt allein ausgewählt.
+                Assert.True(SpinWait.SpinUntil(() => neuGefuellt, 10000));
                 Assert.Equal(zeilen.Count - 1, ansicht.dgvAutomatisierung.SelectedRows.Cast<System.Windows.Forms.DataGridViewRow>().Single().Index);
                 string protokoll = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "log", "Automatisierung.log");
                 Assert.Contains(File.ReadAllLines(protokoll), z => z.EndsWith("Automatiktest\tAutomatisierung beendet"));
